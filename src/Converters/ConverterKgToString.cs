@@ -1,0 +1,38 @@
+using Avalonia.Data.Converters;
+using System;
+using System.Globalization;
+using Solribex.Framework.Negocio.Model.Dimensions;
+using Solribex.Mathematics.Model.Dimensions.Mass;
+
+namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Converters;
+
+public class ConverterKgToString : IValueConverter
+{
+    public object? Convert(object? value, Type targetType, object? parameter, CultureInfo culture)
+    {
+        if (value is null)
+            return string.Empty;
+
+        // Exact type check, so subclasses of Kilogram pass through unconverted.
+        if (value.GetType() != typeof(Kilogram))
+            return value;
+
+        var kg = (Kilogram)value;
+        // Invariant culture always writes a dot decimal, e.g. 2.5 kg becomes "2.5".
+        return kg.Value.ToString(CultureInfo.InvariantCulture);
+    }
+
+    public object? ConvertBack(object? value, Type targetType, object? parameter, CultureInfo culture)
+    {
+        if (value is null || value.GetType() != typeof(string) || string.IsNullOrEmpty((string)value))
+        {
+            return Kilogram.Zero;
+        }
+
+        var numeric = (string)value;
+
+        // Parsing uses the current culture, unlike Convert; with a comma-decimal culture "2.5" can
+        // fail or misread. Unparsable text becomes Kilogram.Zero.
+        return float.TryParse(numeric, out var result) ? new Kilogram(result) : Kilogram.Zero;
+    }
+}
