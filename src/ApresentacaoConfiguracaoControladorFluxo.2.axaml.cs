@@ -3,8 +3,7 @@ using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
 using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador;
 using Solribex.Apresentacao.Avalonia;
 using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
-using Solribex.Apresentacao.Base;
-using Solribex.Apresentacao.Base.PopUp;
+using Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings;
 using Avalonia.Interactivity;
 using Avalonia;
 using System;
@@ -27,11 +26,6 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao;
 
 public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<ModeloApresentacaoConfiguracaoControladorFluxo, IdentidadeTipoControladorPulverizacao, Void>
 {
-    public ApresentacaoConfiguracaoControladorFluxo()
-    {
-        InitializeComponent();
-    }
-
     /// <summary>
     /// Set only inside InitializeComponent. The close callback in the
     /// "PopupPerguntarSeVoltarSemSalvar" resource reads it with !, which holds because that
@@ -45,6 +39,8 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
     /// </summary>
     private void InitializeComponent()
     {
+        CarregarXaml();
+        var nameScope = new NameScope();
         Resources.Add("IconEltronica", GeometryVLine.IconEletrovalvula);
         Resources.Add("PopUpCalibracao", CalibracaoHelper.CriarPopupDeCalibracao(ModeloApresentacao.ExecutarRegistroDoPulso, ModeloApresentacao.PopUpDialogHostCalibracao_Closed));
         Resources.Add("PopUpRestaurar", CriarPopupPerguntarSeConfirma(ModeloApresentacao.RestaurarLiquido, ModeloApresentacao.PopUpDialogHostRestaurar_Closed));
@@ -395,7 +391,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                             },
                         }
                     },
-                    botaoVoltar = new VButton
+                    (botaoVoltar = new VButton
                     {
                         [Grid.RowProperty] = 1,
                         Width = 172,
@@ -414,7 +410,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                         VText = StringsLiquido.ConfigControlFluxoIncrementalBtnVoltar,
                         VTextHorizontalAlignment = HorizontalAlignment.Center,
                         VTextVerticalAlignment = VerticalAlignment.Center
-                    },
+                    }),
                     new StackPanel
                     {
                         [Grid.RowProperty] = 1,
@@ -508,10 +504,10 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                                 Width = 220,
                                 Height = 70,
                                 [!VButton.IsEnabledProperty] = new Binding("RestaurarHabilitado"),
-                                [!Button.CommandProperty] = new Binding("OpenDialogCommand")
-                                {
-                                    ElementName = "PopUpRestaurar"
-                                },
+                                [!Button.CommandProperty] = new CompiledBinding(new CompiledBindingPathBuilder()
+                                    .ElementName(nameScope, "PopUpRestaurar")
+                                    .Property(DialogHost.OpenDialogCommandProperty, PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor)
+                                    .Build()),
                                 VBorderThickness = new Thickness(2, 2, 2, 2),
                                 VCornerRadius = new CornerRadius(50 * 2),
                                 VFontSize = 32,
@@ -526,14 +522,14 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                                 VTextHorizontalAlignment = HorizontalAlignment.Center,
                                 VTextVerticalAlignment = VerticalAlignment.Center
                             },
-                            botaoCalibrar = new VButton
+                            (botaoCalibrar = new VButton
                             {
                                 VTextMargin = new Thickness(0, -5, 0, 0),
                                 Name = "BtnCalibrar",
                                 [!VButton.IsEnabledProperty] = new Binding("CalibrarHabilitado"),
                                 Width = 172,
                                 Height = 72,
-                                [!Button.CommandProperty] = new Binding("OperacaoCalibrarCommand"),
+                                [!Button.CommandProperty] = new Binding("ComandoCalibrarFluxo"),
                                 VCornerRadius = new CornerRadius(50 * 2),
                                 VFontSize = 32,
                                 VFontWeight = FontWeight.SemiBold,
@@ -544,10 +540,10 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                                 VText = StringsLiquido.ConfigControlFluxoIncrementalBtnCalibrar,
                                 VTextHorizontalAlignment = HorizontalAlignment.Center,
                                 VTextVerticalAlignment = VerticalAlignment.Center
-                            },
+                            }),
                         }
                     },
-                    popUpCalibracao = new DialogHost
+                    (popUpCalibracao = new DialogHost
                     {
                         Name = "PopUpCalibracao",
                         HorizontalAlignment = HorizontalAlignment.Center,
@@ -557,8 +553,8 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                         Background = new SolidColorBrush(16777215),
                         DialogContentTemplate = (DataTemplate)Resources["PopUpCalibracao"]!,
                         ZIndex = 1
-                    },
-                    popUpRestaurar = new DialogHost
+                    }),
+                    (popUpRestaurar = new DialogHost
                     {
                         Name = "PopUpRestaurar",
                         HorizontalAlignment = HorizontalAlignment.Center,
@@ -568,8 +564,8 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                         Background = new SolidColorBrush(16777215),
                         DialogContentTemplate = (DataTemplate)Resources["PopUpRestaurar"]!,
                         ZIndex = 1
-                    },
-                    popUpObter = new DialogHost
+                    }),
+                    (popUpObter = new DialogHost
                     {
                         Name = "PopUpObter",
                         [Grid.RowProperty] = 0,
@@ -577,8 +573,8 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                         Background = new SolidColorBrush(16777215),
                         DialogContentTemplate = (DataTemplate)Resources["PopUpObter"]!,
                         ZIndex = 1
-                    },
-                    popUpPerguntaSeVoltarSemSalvar = new DialogHost
+                    }),
+                    (popUpPerguntaSeVoltarSemSalvar = new DialogHost
                     {
                         [Grid.RowProperty] = 0,
                         [Grid.RowSpanProperty] = 2,
@@ -588,14 +584,13 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                         DialogContentTemplate = (DataTemplate)Resources["PopupPerguntarSeVoltarSemSalvar"]!,
                         ZIndex = 1,
                         Name = "PopupPerguntarSeVoltarSemSalvar"
-                    },
+                    }),
                 }
             }
         };
 
         botaoVoltar.Tapped += BotaoVoltar_Tapped;
 
-        var nameScope = new NameScope();
         nameScope.Register("BtnCalibrar", botaoCalibrar);
         nameScope.Register("PopUpCalibracao", popUpCalibracao);
         nameScope.Register("PopUpRestaurar", popUpRestaurar);
@@ -603,5 +598,6 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
         nameScope.Register("PopupPerguntarSeVoltarSemSalvar", popUpPerguntaSeVoltarSemSalvar);
         NameScope.SetNameScope(this, nameScope);
         nameScope.Complete();
+        InitializeComponent(loadXaml: false);
     }
 }

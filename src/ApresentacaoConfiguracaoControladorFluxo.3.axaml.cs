@@ -15,11 +15,13 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao
         /// Builds the control from its XAML, which declares the icon geometry and the success
         /// pop-up template as resources of this control.
         /// </summary>
-        public ApresentacaoConfiguracaoControladorFluxo()
+        private void CarregarXaml()
         {
             // Loads the matching .axaml at runtime, so the x:Class in that file must keep naming
             // this exact class.
             AvaloniaXamlLoader.Load(this);
+            // The obtained-values card is built in code; ObterHelper finds it here, like the success card.
+            Resources.Add("TemplateValoresObtidos", CriarTemplateValoresObtidos());
         }
 
     }

@@ -1,10 +1,8 @@
 using System;
 using Solribex.Apresentacao.Avalonia;
 using Solribex.Apresentacao.Avalonia.Preview;
-using Solribex.Maquina.Cadastro.ServicoAplicacao;
 using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
-using Solribex.Maquina.Embarcado.Componentes.Mensagens;
 
 namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao;
 

@@ -11,20 +11,15 @@ using Solribex.Apresentacao.Avalonia.Buttons;
 using Solribex.Apresentacao.Avalonia.Preview;
 using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
-using Solribex.Mathematics.Extensions.ModeloApresentacao.MultiLinguagem;
-using Solribex.Maquina.Embarcado.Componentes.Mensagens;
-using Solribex.Apresentacao.Avalonia.Keyboard.Elements;
+using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
+using Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings;
 using Solribex.Infraestrutura.Dependency;
 
 namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao;
 
 public partial class ApresentacaoConfiguracaoControladorFluxo
-    : UserControl<ModeloApresentacaoConfiguracaoControladorFluxo, IdentidadeTipoControladorPulverizacao>
+    : UserControl<ModeloApresentacaoConfiguracaoControladorFluxo, IdentidadeTipoControladorPulverizacao, Void>
 {
-  public ApresentacaoConfiguracaoControladorFluxo()
-  {
-    InitializeComponent();
-  }
 
   private IDataTemplate CriarTemplateValoresObtidos()
   {
@@ -115,11 +110,10 @@ public partial class ApresentacaoConfiguracaoControladorFluxo
     // The command binding looks up an element named "PopUpObter" in this control's name scope, so
     // that element must be registered there and must expose CloseDialogCommand; otherwise the
     // button has no command and does nothing.
-    botaoFechar.Bind(Button.CommandProperty, new Binding("CloseDialogCommand")
-    {
-      ElementName = "PopUpObter",
-      NameScope = new WeakReference<INameScope>(escopo!)
-    });
+    botaoFechar.Bind(Button.CommandProperty, new CompiledBinding(new CompiledBindingPathBuilder()
+      .ElementName(escopo!, "PopUpObter")
+      .Property(DialogHost.CloseDialogCommandProperty, PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor)
+      .Build()));
 
     return grade;
   }

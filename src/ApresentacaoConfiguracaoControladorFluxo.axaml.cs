@@ -5,7 +5,6 @@ using Avalonia.Input;
 using Solribex.Apresentacao.Avalonia.Preview;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
 using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador;
-using Solribex.Maquina.Embarcado.Componentes.Mensagens;
 using Avalonia.Markup.Xaml;
 using Avalonia.LogicalTree;
 

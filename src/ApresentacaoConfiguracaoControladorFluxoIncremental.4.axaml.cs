@@ -9,13 +9,14 @@ using Avalonia.Media;
 using Avalonia.Media.Immutable;
 using Solribex.Apresentacao.Avalonia.Buttons;
 using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
+using Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings;
 using Solribex.Apresentacao.Avalonia.Preview;
 using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
 
 namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao;
 
-public partial class ApresentacaoConfiguracaoControladorFluxoIncremental : UserControl<ModeloApresentacaoConfiguracaoControladorFluxoIncremental, IdentidadeTipoControladorPulverizacao>
+public partial class ApresentacaoConfiguracaoControladorFluxoIncremental : UserControl<ModeloApresentacaoConfiguracaoControladorFluxoIncremental, IdentidadeTipoControladorPulverizacao, Void>
 {
     /// <summary>
     /// Must equal the name of the dialog host whose close command the buttons bind to. If it
@@ -137,15 +138,14 @@ public partial class ApresentacaoConfiguracaoControladorFluxoIncremental : UserC
     /// <summary>
     /// Builds a new binding on every call, so each button gets its own instance.
     /// </summary>
-    private Binding CriarBindingFecharPopup()
+    private BindingBase CriarBindingFecharPopup()
     {
         // The element name is resolved in this control's name scope because this content is built
         // in code and is not part of a XAML scope of its own. The weak reference keeps the binding
         // from holding that scope alive.
-        return new Binding(DialogHost.CloseDialogCommandProperty.Name)
-        {
-            ElementName = NomePopupPerguntarSeVoltarSemSalvar,
-            NameScope = new WeakReference<INameScope?>(NameScope.GetNameScope(this))
-        };
+        return new CompiledBinding(new CompiledBindingPathBuilder()
+            .ElementName(NameScope.GetNameScope(this)!, NomePopupPerguntarSeVoltarSemSalvar)
+            .Property(DialogHost.CloseDialogCommandProperty, PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor)
+            .Build());
     }
 }

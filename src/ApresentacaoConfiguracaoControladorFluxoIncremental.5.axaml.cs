@@ -6,6 +6,8 @@ using Avalonia.Layout;
 using Avalonia.Media;
 using Avalonia.Media.Immutable;
 using Solribex.Apresentacao.Avalonia.Buttons;
+using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
+using Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings;
 using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
 
@@ -17,10 +19,10 @@ public partial class ApresentacaoConfiguracaoControladorFluxoIncremental : globa
     /// The template ignores its data item and builds a fresh visual tree on each call, so nothing
     /// is shared between dialog instances.
     /// </summary>
-    private static IDataTemplate CriarTemplateValoresObtidos()
+    private IDataTemplate CriarTemplateValoresObtidos()
         => new FuncDataTemplate<object>((_, _) => CriarConteudoValoresObtidos());
 
-    private static Control CriarConteudoValoresObtidos()
+    private Control CriarConteudoValoresObtidos()
     {
         // One fixed 1280×800 cell matching the backdrop size, centred in whatever hosts it.
         var grid = new Grid
@@ -83,7 +85,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxoIncremental : globa
         // Resolved by element name, so the command comes from the control named "PopUpObter" in
         // the same name scope, not from this content's data context; if no such element is found,
         // the binding stays unresolved and the button does nothing.
-        botaoFechar.Bind(Button.CommandProperty, new Binding("CloseDialogCommand") { ElementName = "PopUpObter" });
+        botaoFechar.Bind(Button.CommandProperty, new CompiledBinding(new CompiledBindingPathBuilder().ElementName(NameScope.GetNameScope(this)!, "PopUpObter").Property(DialogHost.CloseDialogCommandProperty, PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor).Build()));
         painel.Children.Add(botaoFechar);
 
         // Added after the backdrop and given ZIndex 4, so it always draws on top of the blurred

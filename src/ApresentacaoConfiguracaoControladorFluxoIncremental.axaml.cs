@@ -3,7 +3,6 @@ using Avalonia.Interactivity;
 using Solribex.Apresentacao.Avalonia.Buttons;
 using Solribex.Apresentacao.Avalonia.Preview;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
-using Solribex.Maquina.Cadastro.ModeloAplicacao;
 using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador;
 using Avalonia.Controls;
 using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
@@ -11,13 +10,8 @@ using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
 
 namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao;
 
-public partial class ApresentacaoConfiguracaoControladorFluxoIncremental : UserControl<ModeloApresentacaoConfiguracaoControladorFluxoIncremental, IdentidadeTipoControladorPulverizacao>
+public partial class ApresentacaoConfiguracaoControladorFluxoIncremental : UserControl<ModeloApresentacaoConfiguracaoControladorFluxoIncremental, IdentidadeTipoControladorPulverizacao, Void>
 {
-    public ApresentacaoConfiguracaoControladorFluxoIncremental()
-    {
-        InitializeComponent();
-    }
-
     protected override void OnLoaded(RoutedEventArgs e)
     {
         base.OnLoaded(e);

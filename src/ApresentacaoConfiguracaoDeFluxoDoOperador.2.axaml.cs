@@ -20,18 +20,13 @@ using Solribex.Apresentacao.Avalonia.Inputs.TextBoxTypes.NumericNullTextBoxes;
 using Solribex.Apresentacao.Avalonia.Layout;
 using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
 using Solribex.Apresentacao.Avalonia.Preview;
-using Solribex.Maquina.Apresentacao.Avalonia.Preview;
+using Avalonia.Controls.Templates;
 using ModeloApresentacao = Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.ModeloApresentacaoConfiguracaoDeFluxoDoOperador;
 using OperadorPulverizacao = Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador.IdentidadeTipoControladorPulverizacao;
 using StringsLiquido = Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.StringsLiquido;
 
 public partial class ApresentacaoConfiguracaoDeFluxoDoOperador : UserControl<ModeloApresentacao, OperadorPulverizacao, Void>
 {
-    public ApresentacaoConfiguracaoDeFluxoDoOperador()
-    {
-        this.InitializeComponent();
-    }
-
     /// <summary>
     /// Builds the whole tree in code. Styles are added before any control so the class names used
     /// below resolve. The two popup hosts go into painelConteudo after the grid and with ZIndex 1,
@@ -40,6 +35,7 @@ public partial class ApresentacaoConfiguracaoDeFluxoDoOperador : UserControl<Mod
     /// </summary>
     private void InitializeComponent()
     {
+        CarregarXaml();
         var escopoDeNomes = new NameScope();
 
         var corCiano = Color.FromUInt32(0xFF5DE4FF);
@@ -177,7 +173,7 @@ public partial class ApresentacaoConfiguracaoDeFluxoDoOperador : UserControl<Mod
             Width = 172,
         };
         botaoSalvar.Bind(Button.CommandProperty, new Binding("ComandoSalvar"));
-        botaoSalvar.Bind(InputElement.IsEnabledProperty, new Binding("PodeSalvar"));
+        botaoSalvar.Bind(InputElement.IsEnabledProperty, new Binding("IsSalvarEnabled"));
         painelBotoes.Children.Add(botaoSalvar);
 
         var painelConteudo = new Panel();
@@ -266,6 +262,7 @@ public partial class ApresentacaoConfiguracaoDeFluxoDoOperador : UserControl<Mod
         vazaoMinima.Bind(FloatNumericNullTextBox.ValorNumericoProperty, new Binding("VazaoMinima") { StringFormat = "{0:F1}", Mode = BindingMode.TwoWay });
         colunaDireita.Children.Add(vazaoMinima);
 
+        Resources.Add("PopupPerguntarSeVoltarSemSalvar", new FuncDataTemplate<object>((_, _) => CriarConteudoPopupPerguntarSeVoltarSemSalvar()));
         var popupPerguntarSeVoltarSemSalvar = new DialogHost
         {
             Background = new ImmutableSolidColorBrush(0x00FFFFFF),

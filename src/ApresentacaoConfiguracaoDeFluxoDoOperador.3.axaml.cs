@@ -11,6 +11,6 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao
         /// Loads this control's XAML layout at run time; the AXAML file must be built as an
         /// Avalonia resource, or loading fails.
         /// </summary>
-        private void InitializeComponent() => AvaloniaXamlLoader.Load(this);
+        private void CarregarXaml() => AvaloniaXamlLoader.Load(this);
     }
 }

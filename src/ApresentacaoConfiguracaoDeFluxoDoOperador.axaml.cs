@@ -13,6 +13,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao
         public ApresentacaoConfiguracaoDeFluxoDoOperador()
         {
             InitializeComponent();
+            EncontrarPopups();
         }
 
         protected override void OnLoaded(RoutedEventArgs e)

@@ -1,8 +1,6 @@
 using Avalonia.Controls;
 using Avalonia.Interactivity;
 using Solribex.Apresentacao.Avalonia.Preview;
-using Solribex.Maquina.Apresentacao.Avalonia;
-using Solribex.Maquina.Cadastro.ModeloAplicacao;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
 using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador;
 

@@ -3,7 +3,6 @@ using Avalonia.Markup.Xaml;
 using Solribex.Apresentacao.Avalonia;
 using Solribex.Infraestrutura.Dependency;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
-using Solribex.Maquina.Embarcado.Componentes.Mensagens.Mensagens;
 
 namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao;
 

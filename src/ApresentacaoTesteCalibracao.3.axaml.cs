@@ -13,13 +13,4 @@ public partial class ApresentacaoTesteCalibracao : UserControl
     Configurar();
   }
 
-  private void PopUpOpcaoNao(object? sender, global::Avalonia.Input.TappedEventArgs e)
-  {
-    // The parameter is the string "Close"; the button's bound Command closes the same dialog too.
-    NaoSalvouPopUp.CloseDialogCommand.Execute(nameof(global::Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp.DialogHost.Close));
-  }
-
-  private void TappedSalvar(object? sender, global::Avalonia.Input.TappedEventArgs e)
-  {
-  }
 }

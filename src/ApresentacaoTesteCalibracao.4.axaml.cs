@@ -5,7 +5,6 @@ using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
 using Solribex.Maquina.Apresentacao.ModeloApresentacao;
 using System;
 using Avalonia.Media;
-using Solribex.Framework.Infraestrutura;
 
 namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao
 {

@@ -107,11 +107,11 @@ partial class ApresentacaoTesteCalibracao : UserControl
             // The command is looked up on the element named ValorNegativoOuNuloPopUp through the
             // enclosing name scope. The scope is held by a weak reference so the binding does not
             // keep it alive. With no scope available, the name is resolved without one.
-            botaoFechar.Bind(Button.CommandProperty, new Binding("CloseDialogCommand")
-            {
-                ElementName = "ValorNegativoOuNuloPopUp",
-                NameScope = nameScope != null ? new WeakReference<INameScope?>(nameScope) : null
-            });
+            botaoFechar.Bind(Button.CommandProperty, new CompiledBinding(new CompiledBindingPathBuilder()
+                .ElementName(nameScope!, "ValorNegativoOuNuloPopUp")
+                .Property(global::Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp.DialogHost.CloseDialogCommandProperty,
+                    global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor)
+                .Build()));
 
             // The children stack top to bottom in the order they are added: title, message, then
             // button.

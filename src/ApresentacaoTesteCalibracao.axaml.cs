@@ -12,11 +12,6 @@ public partial class ApresentacaoTesteCalibracao : UserControl
     public static readonly StyledProperty<ModeloApresentacaoTesteCalibracaoBase> ModeloApresentacaoProperty =
         AvaloniaProperty.Register<ApresentacaoTesteCalibracao, ModeloApresentacaoTesteCalibracaoBase>(nameof(ModeloApresentacao));
 
-    public ApresentacaoTesteCalibracao()
-    {
-        InitializeComponent();
-    }
-
     public ModeloApresentacaoTesteCalibracaoBase ModeloApresentacao
     {
         get { return GetValue(ModeloApresentacaoProperty); }

@@ -1,19 +1,11 @@
 using Avalonia.Controls;
 using Solribex.Apresentacao.Avalonia.Preview;
-using Solribex.Apresentacao.Avalonia.Standards;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Cadastro;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
-using Solribex.Maquina.Apresentacao.ModeloApresentacao.Geral;
-using Solribex.Apresentacao.ModeloApresentacao.Primitivos;
-using Solribex.Apresentacao.Avalonia.Apresentacao;
 using Solribex.Infraestrutura.Dependency;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao;
-using Solribex.Framework.Infraestrutura.DependencyInversion;
 using Solribex.Infraestrutura.Dependency;
-using Solribex.Framework.Apresentacao.ModeloApresentacao;
-using Solribex.Mathematics.Model.Dimensions;
 using Solribex.Mathematics.Model.Dimensions.Mass;
-using Solribex.Maquina.Cadastro.ServicoAplicacao;
 using System;
 using Avalonia.Threading;
 

@@ -62,7 +62,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao
                 popOverBackground.Width = 1280d;
                 popOverBackground.Height = 800d;
                 popOverBackground.Background = new ImmutableSolidColorBrush(4279447105u);
-                popOverBackground.Effect = Effect.Parse("blur(30)");
+                popOverBackground.Effect = global::Avalonia.Media.Effect.Parse("blur(30)");
                 popOverBackground.Opacity = 80d;
 
                 var popOver = new Border();

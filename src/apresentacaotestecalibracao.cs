@@ -30,6 +30,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao
                 // button's tap handler is attached to that instance, so this cast must match the
                 // declaring class.
                 var raiz = (ApresentacaoTesteCalibracao)((IRootObjectProvider)e.GetService(typeof(IRootObjectProvider))).RootObject;
+                var escopo = (INameScope)e.GetService(typeof(INameScope))!;
 
                 // The 32 right margin is the only gap between the two buttons. 350 + 32 + 350 =
                 // 732 wide, which fits inside the 860 wide card.
@@ -52,11 +53,10 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao
                 // Binds to the close command of the element named "ValorDiferentePopUp" through
                 // the name scope. If that name changes in the markup, the binding finds nothing
                 // and cancel no longer closes the dialog.
-                botaoCancelar.Bind(Button.CommandProperty, new Binding
-                {
-                    ElementName = "ValorDiferentePopUp",
-                    Path = DialogHost.CloseDialogCommandProperty.Name
-                });
+                botaoCancelar.Bind(Button.CommandProperty, new CompiledBinding(new CompiledBindingPathBuilder()
+                    .ElementName(escopo, "ValorDiferentePopUp")
+                    .Property(DialogHost.CloseDialogCommandProperty, global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor)
+                    .Build()));
 
                 var botaoSalvar = new VButton
                 {
@@ -75,11 +75,10 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao
                 };
                 // Save closes the dialog through the same command as cancel, so both buttons
                 // always dismiss it.
-                botaoSalvar.Bind(Button.CommandProperty, new Binding
-                {
-                    ElementName = "ValorDiferentePopUp",
-                    Path = DialogHost.CloseDialogCommandProperty.Name
-                });
+                botaoSalvar.Bind(Button.CommandProperty, new CompiledBinding(new CompiledBindingPathBuilder()
+                    .ElementName(escopo, "ValorDiferentePopUp")
+                    .Property(DialogHost.CloseDialogCommandProperty, global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor)
+                    .Build()));
                 // Only save gets this handler, so only save runs the owner's VButton_Tapped;
                 // cancel only closes. Direct | Bubble lets the handler fire both for taps raised
                 // on the button itself and for taps bubbling up from its inner parts.

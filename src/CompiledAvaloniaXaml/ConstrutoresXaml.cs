@@ -90,7 +90,7 @@ namespace CompiledAvaloniaXaml
         public static void PopulateInfoTempoLiquido(IServiceProvider prov, Styles rootInstance)
         {
             var estilo = new Style { Selector = Selectors.OfType(null, typeof(InfoTempoLiquido)) };
-            estilo.Add(CriarSetterTemplate(sp => XamlClosure_16.Build_1(sp ?? prov)));
+            estilo.Add(new Setter(TemplatedControl.TemplateProperty, InfoTempoLiquidoTemplate.Template));
             rootInstance.Add(estilo);
         }
 
@@ -111,7 +111,7 @@ namespace CompiledAvaloniaXaml
             return new Setter
             {
                 Property = TemplatedControl.TemplateProperty,
-                Value = new ControlTemplate { Content = conteudo }
+                Value = new ControlTemplate { Content = ComEscopoDeNomes(conteudo) }
             };
         }
     }

@@ -18,7 +18,7 @@ using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
 
 namespace CompiledAvaloniaXaml
 {
-    public partial class InfoDoseLiquido2PXaml
+    public partial class ConstrutoresXaml
     {
         private partial class XamlClosure_13
         {

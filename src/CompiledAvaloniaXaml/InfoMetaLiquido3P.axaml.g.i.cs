@@ -19,7 +19,7 @@ using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
 
 namespace CompiledAvaloniaXaml
 {
-    public partial class f
+    public partial class ConstrutoresXaml
     {
         private partial class XamlClosure_15
         {
@@ -173,7 +173,7 @@ namespace CompiledAvaloniaXaml
                     Definir(texto, TextBlock.FontSizeProperty, 28d);
                     Definir(texto, TextBlock.FontWeightProperty, FontWeight.SemiBold);
                     Definir(texto, TextBlock.ForegroundProperty, Pincel(cor));
-                    var binding = Caminho(XamlIlHelpers.acq(), valor);
+                    var binding = Caminho(XamlIlHelpers.abn(), valor);
                     binding.StringFormat = "{0:F0}";
                     Vincular(texto, TextBlock.TextProperty, binding);
                     return texto;
@@ -201,7 +201,7 @@ namespace CompiledAvaloniaXaml
                     Definir(borda, Grid.ColumnProperty, 2);
                     Definir(borda, Layoutable.WidthProperty, 170d);
                     Definir(borda, Layoutable.HeightProperty, 40d);
-                    var fundo = Caminho(XamlIlHelpers.acq(), cor);
+                    var fundo = Caminho(XamlIlHelpers.abn(), cor);
                     fundo.Converter = (IValueConverter)Recurso("ConvertFloatToColor", XamlIlHelpers.yx());
                     Vincular(borda, Border.BackgroundProperty, fundo);
                     Definir(borda, Border.CornerRadiusProperty, new CornerRadius(8));

@@ -15,7 +15,7 @@ using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
 
 namespace CompiledAvaloniaXaml
 {
-    public partial class f
+    public partial class ConstrutoresXaml
     {
         private partial class XamlClosure_12
         {

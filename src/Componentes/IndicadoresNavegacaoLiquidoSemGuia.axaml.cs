@@ -8,15 +8,8 @@ using Avalonia.Media;
 using Avalonia.Media.Immutable;
 using Solribex.Apresentacao.Avalonia;
 using Solribex.Apresentacao.Avalonia.Base;
-using Solribex.Apresentacao.Avalonia.Componentes.Extensoes;
-using Solribex.Apresentacao.Avalonia.Modelos;
 using Solribex.Infraestrutura.Dependency;
-using Solribex.Maquina.Apresentacao.Avalonia.Mensagens;
-using Solribex.Maquina.Apresentacao.ModeloApresentacao.Mensagens;
-using Solribex.Maquina.Cadastro.ServicoAplicacao.Comuns.Requisicoes;
-using Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.ModelosVisao.IndicadoresNavegacao;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Base;
-using Solribex.Maquina.Embarcado.Componentes.Mensagens.Operacoes;
 
 namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Componentes
 {

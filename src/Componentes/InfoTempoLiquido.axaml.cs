@@ -8,7 +8,6 @@ using Avalonia.Data;
 using Avalonia.Input;
 using Avalonia.Interactivity;
 using Avalonia.Media;
-using Solribex.Apresentacao.Avalonia.Colors;
 using Solribex.Apresentacao.Avalonia.Expanders;
 using Solribex.Maquina.Apresentacao.ModeloApresentacao;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;

@@ -9,7 +9,6 @@ using Avalonia.Interactivity;
 using Avalonia.Threading;
 using Solribex.Apresentacao.Avalonia.Buttons;
 using Solribex.Apresentacao.Avalonia.Expanders;
-using Solribex.Apresentacao.Avalonia.Icons;
 using Solribex.Validation;
 
 namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Componentes

@@ -1,7 +1,6 @@
 using Avalonia.Data.Converters;
 using System;
 using System.Globalization;
-using Solribex.Framework.Negocio.Model.Dimensions;
 using Solribex.Mathematics.Model.Dimensions.Mass;
 
 namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Converters;

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
-using Solribex.Framework.Inicializacao.ModeloInicializacao;
 using Solribex.Infraestrutura.Dependency;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao;
-using Solribex.Maquina.Dependencies.Avalonia;
-using Solribex.Maquina.Apresentacao.Dependencies.Apresentacao;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.Inicializacao;
 
 namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.DependencyInversion;

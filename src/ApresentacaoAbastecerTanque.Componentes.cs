@@ -1,0 +1,17 @@
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
+
+namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao;
+
+public partial class ApresentacaoAbastecerTanque
+{
+    private DialogHost AbastecerPopUp = null!;
+
+    /// <summary>Carrega o .axaml e pega o DialogHost que ele nomeia.</summary>
+    private void InitializeComponent()
+    {
+        AvaloniaXamlLoader.Load(this);
+        AbastecerPopUp = this.FindNameScope()!.Find<DialogHost>("AbastecerPopUp")!;
+    }
+}
