@@ -26,6 +26,7 @@ public class App : Application
         if (ApplicationLifetime is IClassicDesktopStyleApplicationLifetime desktop)
         {
             var terminal = new Terminal(new ControladorPulverizacaoSimulado());
+            terminal.Servico.ValvulaLigada = true;   // a chave geral da cabine
             terminal.Servico.IniciarAtualizacao();
             if (desktop.Args is [var tela, ..])
                 terminal.Abrir(tela);

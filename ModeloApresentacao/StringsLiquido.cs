@@ -118,4 +118,16 @@ public static class StringsLiquido
     public static string ValorDiferenteCalibracaoPt4 { get; } = "mesmo assim?";
     public static string PopUpValorNegativoOuNulo { get; } = "Há valores negativos ou nulos.";
     public static string PopUpValorNegativoOuNuloPt2 { get; } = "Corrija-os antes de salvar.";
+    public static string VolumeColetado { get; } = "Volume coletado (L)";
+    public static string Parar { get; } = "Parar";
+
+    // Controlador de fluxo incremental
+    public static string FiltroPid { get; } = "Filtro PID";
+    public static string FiltroComandoValvula { get; } = "Filtro do comando da válvula";
+    public static string FluxoIncrementalAutomatico { get; } = "Fluxo incremental automático";
+
+    // Simulação
+    public static string SimulacaoVelocidade { get; } = "Simulação de velocidade";
+    public static string VelocidadeSimulada { get; } = "Velocidade simulada (km/h)";
+    public static string Simular { get; } = "Simular";
 }

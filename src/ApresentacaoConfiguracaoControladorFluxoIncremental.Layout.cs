@@ -104,9 +104,9 @@ public partial class ApresentacaoConfiguracaoControladorFluxoIncremental
                 },
                 CriarCaixa(new FloatNumericNullTextBox(), "ZonaMortaPC", StringsLiquido.ConfigControlFluxoIncrementalDeadZoneErrorTh,
                     StringsLiquido.ConfigControlFluxoIncrementalDeadZoneErrorTh, 363, new Thickness(0, 0, 0, 40)),
-                CriarFiltro("Filtro PID", "EnableLpf1", VCheckBoxPidFiltro_Tapped),
-                CriarFiltro("Filtro do comando da válvula", "EnableLpf2", VCheckBoxVcomFiltro_Tapped),
-                CriarFiltro("Fluxo incremental automático", "AddaEnable", VCheckBoxFluxoIncrementalAutomatico_Tapped),
+                CriarFiltro(StringsLiquido.FiltroPid, "EnableLpf1", VCheckBoxPidFiltro_Tapped),
+                CriarFiltro(StringsLiquido.FiltroComandoValvula, "EnableLpf2", VCheckBoxVcomFiltro_Tapped),
+                CriarFiltro(StringsLiquido.FluxoIncrementalAutomatico, "AddaEnable", VCheckBoxFluxoIncrementalAutomatico_Tapped),
             },
         };
 

@@ -50,7 +50,7 @@ public sealed class ControladorPulverizacaoSimulado : IControladorPulverizacaoDi
                 Nome = nome, Ativo = ativo, DoseAlvo = dose, CapacidadeTanque = capacidade, AlarmeTanque = alarme,
                 ConstanteFluxometro = 600, TempoAcionamentoValvula = 1.5f, VelocidadeTeorica = 10, VazaoMinima = 2,
             },
-            Nivel = capacidade,
+            Nivel = capacidade * 0.6f,   // tanques começam com 60 %
         };
     }
 
