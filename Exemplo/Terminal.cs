@@ -64,7 +64,6 @@ public sealed class Terminal : INavegacaoPulverizacao
 
     private Control CriarPainel()
     {
-        var tipo = () => Servico.TipoControladorAtivo == TipoControlador.Incremental;
         var menu = new MenuNavegacaoPulverizacao
         {
             HorizontalAlignment = HorizontalAlignment.Right,
@@ -77,10 +76,12 @@ public sealed class Terminal : INavegacaoPulverizacao
                 (StringsLiquido.ConfigControlFluxoIncrementalTitulo, typeof(ApresentacaoConfiguracaoControladorFluxoIncremental)))),
             ComandoAlarme = new RelayCommand(() => Abrir(typeof(ApresentacaoConfiguracaoDoTanque))),
             ComandoTanque = new RelayCommand(() => Abrir(typeof(ApresentacaoAbastecerTanque))),
-            ComandoCalibracao = new RelayCommand(() =>
-                Abrir(tipo() ? typeof(ApresentacaoTesteCalibracaoIncremental) : typeof(ApresentacaoTesteCalibracaoPosicional))),
-            ComandoSimulacao = new RelayCommand(() =>
-                Abrir(tipo() ? typeof(ApresentacaoSimulacaoIncremental) : typeof(ApresentacaoSimulacaoPosicional))),
+            ComandoCalibracao = new RelayCommand(() => Escolher(
+                ("Teste de calibração: posicional", typeof(ApresentacaoTesteCalibracaoPosicional)),
+                ("Teste de calibração: incremental", typeof(ApresentacaoTesteCalibracaoIncremental)))),
+            ComandoSimulacao = new RelayCommand(() => Escolher(
+                (StringsLiquido.SimulacaoVelocidade + ": posicional", typeof(ApresentacaoSimulacaoPosicional)),
+                (StringsLiquido.SimulacaoVelocidade + ": incremental", typeof(ApresentacaoSimulacaoIncremental)))),
         };
 
         indicadores.Margin = new Thickness(24);
