@@ -40,7 +40,7 @@ public static class StringsLiquido
     public static string AlarmDefinitionsMediaPrioridade { get; } = "Prioridade média";
     public static string AlarmDefinitionsBaixaPrioridade { get; } = "Prioridade baixa";
     public static string AlarmDefinitionsInformativoPrioridade { get; } = "Informativo";
-    public static string AltaPrioridade { get; } = "Alta prioridade";
+    public static string AltaPrioridade { get; } = "Prioridade alta";
 
     // Painel (tempos, doses, sensores)
     public static string Atual { get; } = "Atual";

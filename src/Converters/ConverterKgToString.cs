@@ -30,8 +30,7 @@ public class ConverterKgToString : IValueConverter
 
         var numeric = (string)value;
 
-        // Parsing uses the current culture, unlike Convert; with a comma-decimal culture "2.5" can
-        // fail or misread. Unparsable text becomes Kilogram.Zero.
-        return float.TryParse(numeric, out var result) ? new Kilogram(result) : Kilogram.Zero;
+        // Parsing uses the invariant culture, like Convert. Unparsable text becomes Kilogram.Zero.
+        return float.TryParse(numeric, NumberStyles.Float, CultureInfo.InvariantCulture, out var result) ? new Kilogram(result) : Kilogram.Zero;
     }
 }

@@ -1,6 +1,11 @@
+using Avalonia;
 using Avalonia.Controls;
+using Avalonia.Headless;
+using Avalonia.Input;
 using Avalonia.Threading;
+using Avalonia.VisualTree;
 using Exemplo;
+using Solribex.Apresentacao.Avalonia.Buttons;
 using Solribex.Maquina.Dispositivos.ControladorPulverizacao;
 
 namespace ControladorPulverizacao.Testes;
@@ -36,4 +41,31 @@ public sealed class TerminalTeste
         Terminal.Servico.Atualizar();
         Dispatcher.UIThread.RunJobs();
     }
+
+    /// <summary>O botão visível com esse texto; com um diálogo aberto, o do diálogo (que vem depois na árvore).</summary>
+    public VButton Botao(string texto) =>
+        Janela.GetVisualDescendants().OfType<VButton>().Last(b => b.VText == texto && b.IsEffectivelyVisible);
+
+    /// <summary>Os controles visíveis desse tipo, na ordem da tela.</summary>
+    public List<T> Achar<T>() where T : Control =>
+        Janela.GetVisualDescendants().OfType<T>().Where(c => c.IsEffectivelyVisible).ToList();
+
+    /// <summary>O controle com esse nome na tela aberta (os campos nomeados das telas são internos).</summary>
+    public T Nomeado<T>(string nome) where T : Control =>
+        Janela.GetVisualDescendants().OfType<T>().Single(c => c.Name == nome);
+
+    /// <summary>
+    /// Toca o controle como o usuário: pressiona e solta sobre ele (o que estiver por cima recebe). O ponto alterna
+    /// entre dois lugares do controle: dois toques seguidos no mesmo ponto seriam um duplo toque, sem Tapped.
+    /// </summary>
+    public void Tocar(Control controle)
+    {
+        outroPonto = !outroPonto;
+        var ponto = controle.TranslatePoint(new Point(controle.Bounds.Width * (outroPonto ? 0.4 : 0.6), controle.Bounds.Height / 2), Janela)!.Value;
+        Janela.MouseDown(ponto, MouseButton.Left);
+        Janela.MouseUp(ponto, MouseButton.Left);
+        Dispatcher.UIThread.RunJobs();
+    }
+
+    private bool outroPonto;
 }
