@@ -33,7 +33,7 @@ public static class StringsLiquido
     public static string Sucesso { get; } = "Sucesso!";
     public static string Voltar { get; } = "Voltar";
     public static string PopUpTituloAviso { get; } = "Aviso";
-    public static string ConfiguracaoOperacaoPopUpNaoSalvar { get; } = "Existem alterações não salvas. Deseja salvar antes de sair?";
+    public static string ConfiguracaoOperacaoPopUpNaoSalvar { get; } = "Deseja salvar antes de sair?";
 
     // Prioridades dos alarmes
     public static string AlarmDefinitionsAltaPrioridade { get; } = "Prioridade alta";
@@ -75,7 +75,7 @@ public static class StringsLiquido
     public static string ConfigControlFluxoIncrementalBtnRestaurar { get; } = "Restaurar";
     public static string ConfigControlFluxoIncrementalBtnCalibrar { get; } = "Calibrar";
     public static string ConfigControlFluxoIncrementalPopupAtencao { get; } = "Atenção";
-    public static string ConfigControlFluxoIncrementalPopupRestaurar { get; } = "Deseja restaurar os valores padrão do controlador de fluxo?";
+    public static string ConfigControlFluxoIncrementalPopupRestaurar { get; } = "Deseja restaurar os valores padrão?";
     public static string ConfigControlFluxoIncrementalPopupSim { get; } = "Sim";
     public static string ConfigControlFluxoIncrementalPopupNao { get; } = "Não";
     public static string ConfigControlFluxoIncrementalPopupFechar { get; } = "Fechar";
@@ -97,8 +97,8 @@ public static class StringsLiquido
     public static string QuantidadeBicos { get; } = "Quantidade de bicos";
     public static string LarguraTrabalho { get; } = "Largura de trabalho";
     public static string ParametrosSistema { get; } = "Parâmetros do sistema";
-    public static string ConstanteDoFluxometro { get; } = "Constante do fluxômetro (pulsos/L)";
-    public static string TempoAcionamentoValvula { get; } = "Tempo de acionamento da válvula (s)";
+    public static string ConstanteDoFluxometro { get; } = "Constante do fluxômetro";
+    public static string TempoAcionamentoValvula { get; } = "Acionamento da válvula (s)";
     public static string VelocidadeTeorica { get; } = "Velocidade teórica (km/h)";
     public static string VazaoMinLMin { get; } = "Vazão mín (L/min)";
 
