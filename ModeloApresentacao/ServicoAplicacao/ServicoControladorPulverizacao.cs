@@ -88,12 +88,6 @@ public sealed class ServicoControladorPulverizacao
         _temporizador.Start();
     }
 
-    public void PararAtualizacao()
-    {
-        _temporizador?.Stop();
-        _temporizador = null;
-    }
-
     /// <summary>Copia as leituras do controlador para <see cref="DoseLiquido"/> e para os tempos.</summary>
     public void Atualizar()
     {
