@@ -1,5 +1,4 @@
 using Avalonia;
-using Avalonia.Controls;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
 
 namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Componentes;
@@ -8,7 +7,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
 /// Dose panel of two products. Like InfoDoseLiquido3P it has no layout of its own: the InfoDoseLiquido2P
 /// style template (ConstrutoresXaml) draws it and binds every page to ModeloControlador.
 /// </summary>
-public class InfoDoseLiquido2P : UserControl
+public class InfoDoseLiquido2P : PainelPaginasLiquido
 {
     /// <summary>
     /// May be null; bindings through it then show no values.

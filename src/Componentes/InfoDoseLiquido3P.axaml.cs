@@ -8,7 +8,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
 /// Has no layout of its own; the InfoDoseLiquido3P style template draws it and binds every page to
 /// ModeloControlador.
 /// </summary>
-public class InfoDoseLiquido3P : UserControl
+public class InfoDoseLiquido3P : PainelPaginasLiquido
 {
     /// <summary>
     /// May be null; bindings through it then show no values.

@@ -1,5 +1,4 @@
 using Avalonia;
-using Avalonia.Controls;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
 
 namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Componentes;
@@ -9,7 +8,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
 /// of its own: the InfoMetaLiquido3P style template (ConstrutoresXaml) draws it and binds every page
 /// to ModeloControlador.
 /// </summary>
-public class InfoMetaLiquido3P : UserControl
+public class InfoMetaLiquido3P : PainelPaginasLiquido
 {
     /// <summary>
     /// May be null; bindings through it then show no values.
