@@ -1,16 +1,6 @@
 namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
 
-/// <summary>As telas do controlador de pulverização.</summary>
+/// <summary>As telas do controlador de pulverização (só o tipo é usado, por ApresentacaoTesteCalibracao.View).</summary>
 public enum ApresentacoesControladorPulverizacao
 {
-    ConfiguracaoControladorFluxo,
-    ConfiguracaoControladorFluxoIncremental,
-    ConfiguracaoDeFluxoDoOperador,
-    ConfiguracaoDeFluxoDoOperadorAvancado,
-    ConfiguracaoDoTanque,
-    AbastecerTanque,
-    TesteCalibracaoIncremental,
-    TesteCalibracaoPosicional,
-    SimulacaoIncremental,
-    SimulacaoPosicional,
 }

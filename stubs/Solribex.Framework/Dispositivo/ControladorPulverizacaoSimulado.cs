@@ -26,7 +26,6 @@ public sealed class ControladorPulverizacaoSimulado : IControladorPulverizacaoDi
     private DateTime _ultimo;
     private float? _velocidadeSimulada;
     private bool _valvula;
-    private float _largura = 24;
     private int _produtoColeta = -1;   // produto da última coleta
     private bool _coletando;
     private double _litrosInicioColeta;
@@ -92,8 +91,8 @@ public sealed class ControladorPulverizacaoSimulado : IControladorPulverizacaoDi
         return (float)entrou;
     }
 
-    public float LarguraTrabalho { get => _largura; set { Avancar(); _largura = value; } }
-    public int QuantidadeBicos { get; set; } = 48;
+    public float LarguraTrabalho { get; } = 24;
+    public int QuantidadeBicos { get; } = 48;
 
     public float? VelocidadeSimulada { get => _velocidadeSimulada; set { Avancar(); _velocidadeSimulada = value; } }
     public float Velocidade => Math.Max(_velocidadeSimulada ?? 0, 0);
@@ -107,11 +106,9 @@ public sealed class ControladorPulverizacaoSimulado : IControladorPulverizacaoDi
         Avancar();
         var estado = _produtos[produto];
         var velocidade = VelocidadeEfetiva(produto);
-        var alvo = VazaoAlvo(produto);
-        var doseReal = velocidade > 0 && _largura > 0 ? estado.VazaoReal * 600 / (velocidade * _largura) : 0;
+        var doseReal = velocidade > 0 && LarguraTrabalho > 0 ? estado.VazaoReal * 600 / (velocidade * LarguraTrabalho) : 0;
         var desvio = velocidade > 0 && estado.Config.DoseAlvo > 0 ? (doseReal - estado.Config.DoseAlvo) / estado.Config.DoseAlvo * 100 : 0;
-        return new((float)alvo, (float)estado.VazaoReal, (float)doseReal, (float)desvio, (float)estado.Nivel,
-            (long)(estado.Litros * estado.Config.ConstanteFluxometro));
+        return new((float)estado.VazaoReal, (float)doseReal, (float)desvio, (float)estado.Nivel);
     }
 
     public void IniciarColeta(int produto)
@@ -149,12 +146,6 @@ public sealed class ControladorPulverizacaoSimulado : IControladorPulverizacaoDi
         return new((float)t.Aplicacao, (float)t.Pausa, (float)t.Deslocamento);
     }
 
-    public void ZerarTempos(PeriodoTempo periodo)
-    {
-        Avancar();
-        _tempos[periodo] = (0, 0, 0);
-    }
-
     /// <summary>Velocidade com que o produto está sendo aplicado: a teórica na coleta; a da máquina com a válvula ligada; senão 0.</summary>
     private double VelocidadeEfetiva(int produto)
     {
@@ -170,7 +161,7 @@ public sealed class ControladorPulverizacaoSimulado : IControladorPulverizacaoDi
         var velocidade = VelocidadeEfetiva(produto);
         if (velocidade <= 0) return 0;
         var config = _produtos[produto].Config;
-        return Math.Max(config.DoseAlvo * velocidade * _largura / 600, config.VazaoMinima);
+        return Math.Max(config.DoseAlvo * velocidade * LarguraTrabalho / 600, config.VazaoMinima);
     }
 
     /// <summary>

@@ -21,8 +21,8 @@ public interface IControladorPulverizacaoDispositivo
     float Abastecer(int produto, float litros);
 
     /// <summary>Largura de trabalho da barra, m.</summary>
-    float LarguraTrabalho { get; set; }
-    int QuantidadeBicos { get; set; }
+    float LarguraTrabalho { get; }
+    int QuantidadeBicos { get; }
 
     /// <summary>Velocidade simulada, km/h; null quando não há simulação (velocidade 0).</summary>
     float? VelocidadeSimulada { get; set; }
@@ -43,5 +43,4 @@ public interface IControladorPulverizacaoDispositivo
     float LitrosColetados { get; }
 
     TemposPeriodo LerTempos(PeriodoTempo periodo);
-    void ZerarTempos(PeriodoTempo periodo);
 }

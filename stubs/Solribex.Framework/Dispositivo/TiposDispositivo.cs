@@ -102,10 +102,8 @@ public sealed class ProdutoPulverizacao
 public readonly record struct TemposPeriodo(float Aplicacao, float Pausa, float Deslocamento);
 
 /// <summary>Leitura instantânea de um produto.</summary>
-/// <param name="VazaoAlvo">L/min pedida pela dose alvo.</param>
 /// <param name="VazaoReal">L/min que passa de fato.</param>
 /// <param name="DoseReal">L/ha aplicada de fato (0 parado).</param>
 /// <param name="DesvioDose">(real − alvo) ÷ alvo × 100, em %.</param>
 /// <param name="VolumeTanque">L no tanque.</param>
-/// <param name="Pulsos">pulsos do fluxômetro desde a ligação.</param>
-public readonly record struct LeituraProduto(float VazaoAlvo, float VazaoReal, float DoseReal, float DesvioDose, float VolumeTanque, long Pulsos);
+public readonly record struct LeituraProduto(float VazaoReal, float DoseReal, float DesvioDose, float VolumeTanque);
