@@ -90,7 +90,7 @@ public class ModeloApresentacaoConfiguracaoControladorFluxo : ModeloApresentacao
     public bool CalibracaoRealHabilitada { get => _calibracaoRealHabilitada; private set => SetProperty(ref _calibracaoRealHabilitada, value); }
     /// <summary>Os campos diferem dos valores de fábrica.</summary>
     public bool RestaurarHabilitado { get => _restaurarHabilitado; private set => SetProperty(ref _restaurarHabilitado, value); }
-    /// <summary>Há alterações válidas para gravar.</summary>
+    /// <summary>Há alterações, com todos os campos preenchidos, para gravar.</summary>
     public bool CalibrarHabilitado { get => _calibrarHabilitado; private set => SetProperty(ref _calibrarHabilitado, value); }
     /// <summary>Os campos diferem do que o controlador tem (alterações não salvas).</summary>
     public bool HabilitarCalibracao { get => _habilitarCalibracao; private set => SetProperty(ref _habilitarCalibracao, value); }
@@ -176,14 +176,13 @@ public class ModeloApresentacaoConfiguracaoControladorFluxo : ModeloApresentacao
         Reavaliar();
     }
 
-    /// <summary>Os parâmetros dos campos, ou null se algum é inválido.</summary>
+    /// <summary>Os parâmetros dos campos, ou null se algum está vazio.</summary>
     private ParametrosControladorFluxo? Montar()
     {
-        static bool Percentual(float? v) => v is >= 0 and <= 100;
-        var tiposValidos = AuxTipoFluxo.All(t => t.PulsosPorLitro > 0 && t.GanhoProporcionalPC >= 0 && t.GanhoIntegralPC >= 0 && t.GanhoDerivativoPC >= 0);
-        if (!tiposValidos || IdentidadeTipoFluxoPulverizacao is null || !Percentual(ZonaMortaPC) || PotenciaMaximaPC is not (> 0 and <= 100)
-            || !Percentual(IncrementoMinimoPC) || !Percentual(IncrementoMinimoInicialPC) || !Percentual(IncrementoMaximoPC)
-            || IncrementoMinimoPC > PotenciaMaximaPC || IncrementoMinimoInicialPC > IncrementoMaximoPC)
+        var tiposPreenchidos = AuxTipoFluxo.All(t => t.PulsosPorLitro is not null && t.GanhoProporcionalPC is not null
+            && t.GanhoIntegralPC is not null && t.GanhoDerivativoPC is not null);
+        if (!tiposPreenchidos || IdentidadeTipoFluxoPulverizacao is null
+            || new[] { ZonaMortaPC, PotenciaMaximaPC, IncrementoMinimoPC, IncrementoMinimoInicialPC, IncrementoMaximoPC }.Contains(null))
             return null;
 
         var p = _gravados.Copiar();

@@ -15,7 +15,8 @@ public abstract class ModeloApresentacaoConfiguracaoDeFluxoDoOperadorBase : Mode
     protected sealed record EdicaoProduto(int? ConstanteDoFluxometro, float? TempoAcionamentoValvula, float? VelocidadeTeorica,
         float? VazaoMinima, bool RetornoCalibrado, bool InverterValvulaGeral)
     {
-        public bool Valida => ConstanteDoFluxometro > 0 && TempoAcionamentoValvula >= 0 && VelocidadeTeorica > 0 && VazaoMinima >= 0;
+        public bool Preenchida => ConstanteDoFluxometro is not null && TempoAcionamentoValvula is not null && VelocidadeTeorica is not null
+            && VazaoMinima is not null;
     }
 
     private readonly Dictionary<int, EdicaoProduto> _gravadas = [], _edicoes = [];
@@ -55,7 +56,7 @@ public abstract class ModeloApresentacaoConfiguracaoDeFluxoDoOperadorBase : Mode
         }
     }
 
-    /// <summary>Há alterações, todas válidas: salvar está habilitado (e sair pergunta antes).</summary>
+    /// <summary>Há alterações, com todos os campos preenchidos: salvar está habilitado (e sair pergunta antes).</summary>
     public bool IsSalvarEnabled { get => _isSalvarEnabled; private set => SetProperty(ref _isSalvarEnabled, value); }
 
     public ICommand ComandoSalvar { get; }
@@ -72,7 +73,7 @@ public abstract class ModeloApresentacaoConfiguracaoDeFluxoDoOperadorBase : Mode
         if (nova == _edicoes[produto.Indice]) return;
         _edicoes[produto.Indice] = nova;
         OnPropertyChanged(nome);
-        IsSalvarEnabled = _edicoes.Any(e => e.Value != _gravadas[e.Key]) && _edicoes.Values.All(e => e.Valida);
+        IsSalvarEnabled = _edicoes.Any(e => e.Value != _gravadas[e.Key]) && _edicoes.Values.All(e => e.Preenchida);
     }
 
     private void Salvar()

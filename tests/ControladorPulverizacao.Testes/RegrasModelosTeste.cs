@@ -98,9 +98,7 @@ public class RegrasModelosTeste
     [InlineData(7f, true, true)]
     [InlineData(2f, false, false)]
     [InlineData(null, true, false)]
-    [InlineData(-1f, true, false)]
-    [InlineData(100.5f, true, false)]
-    public void Controlador_de_fluxo_alterado_fica_pendente_e_calibrar_so_grava_valor_valido(float? zonaMorta, bool pendente, bool grava)
+    public void Controlador_de_fluxo_alterado_fica_pendente_e_calibrar_so_grava_campo_preenchido(float? zonaMorta, bool pendente, bool grava)
     {
         var c = new Controlador();
         var calibrado = new Comando();
@@ -124,8 +122,7 @@ public class RegrasModelosTeste
     [InlineData(700, true)]
     [InlineData(600, false)]
     [InlineData(null, false)]
-    [InlineData(0, false)]
-    public void Operador_salvar_so_com_alteracao_valida(int? constante, bool salva)
+    public void Operador_salvar_so_com_alteracao_preenchida(int? constante, bool salva)
     {
         var c = new Controlador();
         var salvo = new Comando();
@@ -141,17 +138,17 @@ public class RegrasModelosTeste
     }
 
     [Fact]
-    public void Operador_guarda_a_edicao_de_cada_produto_e_um_invalido_impede_salvar()
+    public void Operador_guarda_a_edicao_de_cada_produto_e_um_vazio_impede_salvar()
     {
         var c = new Controlador();
         var modelo = new ModeloApresentacaoConfiguracaoDeFluxoDoOperador(c.Servico, c);
-        modelo.ConstanteDoFluxometro = 0;
+        modelo.ConstanteDoFluxometro = null;
         modelo.ProdutoSelecionado = modelo.Produtos[1];
         modelo.VazaoMinima = 3;
         Assert.False(modelo.IsSalvarEnabled);
 
         modelo.ProdutoSelecionado = modelo.Produtos[0];
-        Assert.Equal(0, modelo.ConstanteDoFluxometro);
+        Assert.Null(modelo.ConstanteDoFluxometro);
     }
 
     private static ModeloApresentacaoTesteCalibracaoPosicional Coletado(Controlador c, ModeloApresentacaoTesteCalibracaoPosicional modelo)
