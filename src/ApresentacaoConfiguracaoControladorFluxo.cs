@@ -7,7 +7,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao
 {
     public partial class ApresentacaoConfiguracaoControladorFluxo : global::Solribex.Apresentacao.Avalonia.Preview.UserControl<global::Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.ModeloApresentacaoConfiguracaoControladorFluxo, global::Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador.IdentidadeTipoControladorPulverizacao, global::Solribex.Void>
     {
-        partial class XamlClosureSairSemSalvar
+        partial class XamlClosure_2
         {
             /// <summary>
             /// Builds the unsaved-changes confirmation tree: a centred Grid holding a dimmed

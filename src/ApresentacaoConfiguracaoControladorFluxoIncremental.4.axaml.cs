@@ -141,8 +141,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxoIncremental : UserC
     private BindingBase CriarBindingFecharPopup()
     {
         // The element name is resolved in this control's name scope because this content is built
-        // in code and is not part of a XAML scope of its own. The weak reference keeps the binding
-        // from holding that scope alive.
+        // in code and is not part of a XAML scope of its own.
         return new CompiledBinding(new CompiledBindingPathBuilder()
             .ElementName(NameScope.GetNameScope(this)!, NomePopupPerguntarSeVoltarSemSalvar)
             .Property(DialogHost.CloseDialogCommandProperty, PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor)

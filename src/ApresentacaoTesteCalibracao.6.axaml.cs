@@ -105,8 +105,7 @@ partial class ApresentacaoTesteCalibracao : UserControl
                 Width = 350D
             };
             // The command is looked up on the element named ValorNegativoOuNuloPopUp through the
-            // enclosing name scope. The scope is held by a weak reference so the binding does not
-            // keep it alive. With no scope available, the name is resolved without one.
+            // enclosing name scope.
             botaoFechar.Bind(Button.CommandProperty, new CompiledBinding(new CompiledBindingPathBuilder()
                 .ElementName(nameScope!, "ValorNegativoOuNuloPopUp")
                 .Property(global::Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp.DialogHost.CloseDialogCommandProperty,

@@ -7,7 +7,7 @@ using Avalonia.Markup.Xaml.XamlIl.Runtime;
 namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao;
 
 /// <summary>
-/// What the decompiled closures take from the XAML compiler's own context (invisible to C#): the
+/// The service provider that the code-built XAML closures hand to markup extensions and bindings: the
 /// root object, the object being built, the parent stack that markup extensions search, the target
 /// property of the extension being provided and the name scope the closure registers and looks up
 /// names in. Every class with closures derives its nested <c>XamlIlContext.Context&lt;T&gt;</c> from it.
