@@ -94,6 +94,10 @@ public static class StringsLiquido
     public static string InformacoesDoSistema { get; } = "Informações do sistema";
     public static string TipoAplicacao { get; } = "Tipo de aplicação";
     public static string TipoControle { get; } = "Tipo de controle";
+    public static string ProdutoUnico { get; } = "Produto único";
+    public static string QuantidadeDeProdutos { get; } = "{0} produtos";
+    public static string Incremental { get; } = "Incremental";
+    public static string Posicional { get; } = "Posicional";
     public static string QuantidadeBicos { get; } = "Quantidade de bicos";
     public static string LarguraTrabalho { get; } = "Largura de trabalho";
     public static string ParametrosSistema { get; } = "Parâmetros do sistema";

@@ -9,8 +9,8 @@ public sealed class ModeloApresentacaoConfiguracaoDeFluxoDoOperador : ModeloApre
     public ModeloApresentacaoConfiguracaoDeFluxoDoOperador(ServicoControladorPulverizacao servico, INavegacaoPulverizacao navegacao)
         : base(servico, navegacao)
     {
-        TipoAplicacao = Produtos.Count == 1 ? "Produto único" : $"{Produtos.Count} produtos";
-        TipoControle = servico.TipoControladorAtivo == TipoControlador.Incremental ? "Incremental" : "Posicional";
+        TipoAplicacao = Produtos.Count == 1 ? StringsLiquido.ProdutoUnico : string.Format(StringsLiquido.QuantidadeDeProdutos, Produtos.Count);
+        TipoControle = servico.TipoControladorAtivo == TipoControlador.Incremental ? StringsLiquido.Incremental : StringsLiquido.Posicional;
         QuantidadeBicos = servico.QuantidadeBicos;
         LarguraTrabalho = servico.LarguraTrabalho;
     }
