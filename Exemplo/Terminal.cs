@@ -137,7 +137,7 @@ public sealed class Terminal : INavegacaoPulverizacao
 
     private static VButton Botao(string texto, Action acao) => new()
     {
-        Width = 640,
+        Width = 840,
         Height = 80,
         VText = texto,
         VFontSize = 30,
