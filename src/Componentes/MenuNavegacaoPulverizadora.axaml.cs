@@ -221,6 +221,12 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
         #endregion Controles
 
         #region Metodos
+        public MenuNavegacaoPulverizacao()
+        {
+            // Um toque no menu aberto recomeça a contagem: ele só fecha depois de CloseDelaySeconds sem interacao.
+            AddHandler(PointerPressedEvent, (_, _) => { if (closeMenuTimer.IsEnabled) RestarCloseTimer(); }, RoutingStrategies.Tunnel);
+        }
+
         /// <inheritdoc/>
         protected override void OnApplyTemplate(TemplateAppliedEventArgs e)
         {
@@ -292,7 +298,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
 
         /// <summary>
         /// Runs once the idle delay has passed. It stops the timer so the close does not repeat
-        /// every interval, collapses the expander, and then notifies listeners that the menu has
+        /// every interval and collapses the expander, which notifies listeners that the menu has
         /// closed.
         /// </summary>
         private void CloseMenuTimer_Tick(object? sender, System.EventArgs e)
@@ -301,14 +307,16 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
             // here first to make the close happen only once.
             closeMenuTimer.Stop();
 
-            // If no template part was found, the timer still stops and the close event is still
-            // raised. Only the collapse of the expander is skipped.
+            // Collapsing the expander raises the close event through Panel_Unexpanded. If no
+            // template part was found, the timer still stops and the close event is raised here.
             if (view is not null)
             {
                 view.IsExpanded = false;
             }
-
-            RaiseEvent(new RoutedEventArgs(UnexpandedEvent));
+            else
+            {
+                RaiseEvent(new RoutedEventArgs(UnexpandedEvent));
+            }
         }
         #endregion Eventos
     }

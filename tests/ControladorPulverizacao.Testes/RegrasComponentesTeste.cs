@@ -61,7 +61,7 @@ public class RegrasComponentesTeste
 
         Assert.False(menu.IsExpanded);
         Assert.InRange(relogio.Elapsed, TimeSpan.FromSeconds(0.9), TimeSpan.FromSeconds(5));
-        Assert.True(fechado > 0);
+        Assert.Equal(1, fechado);
     }
 
     private static string F(float valor, string formato) => valor.ToString(formato, CultureInfo.CurrentCulture);
