@@ -133,7 +133,11 @@ public class RegrasConversoresTeste
         Assert.Same(subclasse, Converter(conversor, subclasse));
         Assert.Equal(4f, Converter(conversor, 4f));
 
-        Assert.Equal(3f, ((Kilogram)conversor.ConvertBack("3", typeof(Kilogram), null, Virgula)!).Value);
+        // O texto mostrado tem ponto; é lido com ponto mesmo num sistema de vírgula decimal.
+        var cultura = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = Virgula;
+        try { Assert.Equal(2.5f, ((Kilogram)conversor.ConvertBack("2.5", typeof(Kilogram), null, Virgula)!).Value); }
+        finally { CultureInfo.CurrentCulture = cultura; }
         foreach (var invalido in new object?[] { null, "", "abc", 3f })
             Assert.Same(Kilogram.Zero, conversor.ConvertBack(invalido, typeof(Kilogram), null, Virgula));
     }
