@@ -46,7 +46,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxo
       Height = 800,
       Background = new ImmutableSolidColorBrush(0xFF132E41),
       Effect = new BlurEffect { Radius = 30 },
-      Opacity = 80
+      Opacity = 0.8
     };
     grade.Children.Add(fundo);
 

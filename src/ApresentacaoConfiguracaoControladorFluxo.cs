@@ -51,9 +51,8 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao
                 // 1280 by 800 fixes the backdrop size instead of stretching it to the window. A
                 // different screen size needs these two values changed.
                 XamlIlVar_NodeParent_5.Height = 800;
-                // Opacity is set to 80. Avalonia treats opacity as a 0 to 1 range, so check what
-                // it does before changing this value.
-                XamlIlVar_NodeParent_5.Opacity = 80;
+                // Opacity runs from 0 to 1: 0.8 dims the screen behind the pop-up without hiding it.
+                XamlIlVar_NodeParent_5.Opacity = 0.8;
                 XamlIlVar_NodeParent_5.Width = 1280;
                 P_1.PopParent();
                 ((global::System.ComponentModel.ISupportInitialize)P_4).EndInit();

@@ -43,7 +43,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxoIncremental : UserC
             Background = new ImmutableSolidColorBrush(0xFF132E41),
             Effect = new BlurEffect { Radius = 30 },
             Height = 800,
-            Opacity = 80,
+            Opacity = 0.8,
             Width = 1280
         };
         grade.Children.Add(fundo);

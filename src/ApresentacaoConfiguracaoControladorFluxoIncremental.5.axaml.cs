@@ -33,16 +33,15 @@ public partial class ApresentacaoConfiguracaoControladorFluxoIncremental : globa
             RowDefinitions      = new RowDefinitions("800"),
         };
 
-        // Full-size backdrop drawn first so the card added later sits above it. Opacity is set to
-        // 80 although Avalonia clamps opacity to the 0–1 range, so this renders fully opaque, not
-        // dimmed.
+        // Full-size backdrop drawn first so the card added later sits above it. Opacity 0.8 dims the
+        // screen behind instead of hiding it.
         grid.Children.Add(new Border
         {
             Width      = 1280,
             Height     = 800,
             Background = new ImmutableSolidColorBrush(0xFF132E41),
             Effect     = new BlurEffect { Radius = 30 },
-            Opacity    = 80,
+            Opacity    = 0.8,
         });
 
         var painel = new StackPanel();

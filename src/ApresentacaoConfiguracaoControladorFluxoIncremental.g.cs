@@ -40,7 +40,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao {
                 Height = 800,
                 Background = new ImmutableSolidColorBrush(4279447105U),
                 Effect = new BlurEffect { Radius = 30 },
-                Opacity = 80
+                Opacity = 0.8
             };
             layout.Children.Add(fundo);
 

@@ -131,7 +131,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao {
                         Effect = 
                         (global::Avalonia.Media.IEffect)new global::Avalonia.Media.EffectConverter().ConvertFrom((global::System.ComponentModel.ITypeDescriptorContext)__context, global::System.Globalization.CultureInfo.InvariantCulture, "blur(30)"),
                         Height = 800.0,
-                        Opacity = 80.0,
+                        Opacity = 0.8,
                         Width = 1280.0,
                     });
                 // The card is 860 x 307 and stacks title, message and the button row vertically.

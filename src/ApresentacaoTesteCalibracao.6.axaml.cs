@@ -51,7 +51,7 @@ partial class ApresentacaoTesteCalibracao : UserControl
                 Background = new ImmutableSolidColorBrush(0xFF132E41),
                 Effect = global::Avalonia.Media.Effect.Parse("blur(30)"),
                 Height = 800D,
-                Opacity = 80D,
+                Opacity = 0.8D,
                 Width = 1280D
             });
 

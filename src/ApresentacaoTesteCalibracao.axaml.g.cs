@@ -39,7 +39,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao
                     Background = new ImmutableSolidColorBrush(4279447105u),
                     Effect = new BlurEffect { Radius = 30 },
                     Height = 800,
-                    Opacity = 80,
+                    Opacity = 0.8,
                     Width = 1280
                 };
                 grid.Children.Add(fundo);

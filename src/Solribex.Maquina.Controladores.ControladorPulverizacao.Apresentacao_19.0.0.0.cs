@@ -63,7 +63,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao
                 popOverBackground.Height = 800d;
                 popOverBackground.Background = new ImmutableSolidColorBrush(4279447105u);
                 popOverBackground.Effect = global::Avalonia.Media.Effect.Parse("blur(30)");
-                popOverBackground.Opacity = 80d;
+                popOverBackground.Opacity = 0.8d;
 
                 var popOver = new Border();
                 grid.Children.Add(popOver);

@@ -102,7 +102,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao
                             Background = new ImmutableSolidColorBrush(0xFF132E41u),
                             Effect = new BlurEffect { Radius = 30d },
                             Height = 800d,
-                            Opacity = 80d,
+                            Opacity = 0.8d,
                             Width = 1280d
                         },
                         new Border
