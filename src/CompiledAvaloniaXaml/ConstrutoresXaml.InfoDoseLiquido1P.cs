@@ -17,14 +17,14 @@ namespace CompiledAvaloniaXaml
 {
     public partial class ConstrutoresXaml
     {
-        private partial class XamlClosure_12
+        private partial class ConstrutorInfoDoseLiquido1P
         {
             /// <summary>
             /// Builds the template tree for one liquid-product card and returns its root panel;
             /// every binding path starts at the templated parent's ModeloControlador, so the card
             /// shows nothing until that property holds a model.
             /// </summary>
-            public static object Build_2(IServiceProvider param)
+            public static object CriarModelo(IServiceProvider param)
             {
                 var context = CreateContext(param);
 
@@ -89,9 +89,7 @@ namespace CompiledAvaloniaXaml
                 painel.SetValue(InfoStatusPanel.VExpandedIconVerticalAlignmentProperty, VerticalAlignment.Top, BindingPriority.Template);
                 painel.SetValue(InfoStatusPanel.VExpandedIconWidthProperty, 32.0, BindingPriority.Template);
                 painel.SetValue(InfoStatusPanel.VExpandedPaddingProperty, new Thickness(16.0, 16.0, 16.0, 0.0), BindingPriority.Template);
-                // The nullable cast is needed because VExpandedWidth is typed double?; a plain
-                // double would not match the property's type.
-                painel.SetValue(InfoStatusPanel.VExpandedWidthProperty, (double?)420.0, BindingPriority.Template);
+                painel.SetValue(InfoStatusPanel.VExpandedWidthProperty, 420.0, BindingPriority.Template);
                 painel.SetValue(InfoStatusPanel.VHeaderExpandedBottomCornerRadiusProperty, new CornerRadius(0.0, 0.0, 16.0, 16.0), BindingPriority.Template);
                 painel.SetValue(InfoStatusPanel.VHeaderExpandedTopCornerRadiusProperty, new CornerRadius(16.0, 16.0, 0.0, 0.0), BindingPriority.Template);
                 painel.SetValue(InfoStatusPanel.VHeightProperty, 120.0, BindingPriority.Template);
@@ -123,7 +121,7 @@ namespace CompiledAvaloniaXaml
                 // 420-wide expanded panel instead of widening it.
                 nome.SetValue(TextBlock.TextTrimmingProperty, TextTrimming.CharacterEllipsis, BindingPriority.Template);
                 nome.SetValue(Layoutable.MaxWidthProperty, 400.0, BindingPriority.Template);
-                Vincular(nome, TextBlock.TextProperty, Caminho(XamlIlHelpers.abi(), XamlIlHelpers.abl()));
+                Vincular(nome, TextBlock.TextProperty, Caminho(XamlIlHelpers.Produtos(), XamlIlHelpers.NomeProduto1()));
                 nome.SetValue(TextBlock.ForegroundProperty, new ImmutableSolidColorBrush(uint.MaxValue), BindingPriority.Template);
 
                 var linhaDose = new StackPanel();
@@ -137,7 +135,7 @@ namespace CompiledAvaloniaXaml
                 // The background and the large dose figure share the first step after the model,
                 // so both follow the same object; the colour comes from the last value on the
                 // path.
-                var fundoDose = Caminho(XamlIlHelpers.abn(), XamlIlHelpers.abq());
+                var fundoDose = Caminho(XamlIlHelpers.Doses(), XamlIlHelpers.CorProduto1());
                 // The converter is looked up with no target property, because it feeds the binding
                 // and is not assigned to any property of the element.
                 fundoDose.Converter = (IValueConverter)Recurso("ConvertFloatToColor", null);
@@ -151,7 +149,7 @@ namespace CompiledAvaloniaXaml
                 valorDose.SetValue(TextBlock.FontSizeProperty, 48.0, BindingPriority.Template);
                 valorDose.SetValue(TextBlock.FontWeightProperty, FontWeight.ExtraBold, BindingPriority.Template);
                 valorDose.SetValue(TextBlock.ForegroundProperty, new ImmutableSolidColorBrush(4278190080u), BindingPriority.Template);
-                var textoDose = Caminho(XamlIlHelpers.abn(), XamlIlHelpers.abt());
+                var textoDose = Caminho(XamlIlHelpers.Doses(), XamlIlHelpers.DoseAtualProduto1());
                 // F0 rounds the dose to a whole number for display, so 12.6 shows as 13; the value
                 // in the model is left as it is.
                 textoDose.StringFormat = "{0:F0}";
@@ -173,7 +171,7 @@ namespace CompiledAvaloniaXaml
                 valorSecundario.SetValue(TextBlock.FontSizeProperty, 28.0, BindingPriority.Template);
                 valorSecundario.SetValue(TextBlock.FontWeightProperty, FontWeight.SemiBold, BindingPriority.Template);
                 valorSecundario.SetValue(TextBlock.ForegroundProperty, new ImmutableSolidColorBrush(4284343551u), BindingPriority.Template);
-                var textoSecundario = Caminho(XamlIlHelpers.abn(), XamlIlHelpers.abw());
+                var textoSecundario = Caminho(XamlIlHelpers.Doses(), XamlIlHelpers.DoseAlvoProduto1());
                 // Same whole-number format as the main dose, so both figures show at the same
                 // precision.
                 textoSecundario.StringFormat = "{0:F0}";
@@ -209,7 +207,7 @@ namespace CompiledAvaloniaXaml
                 valorTanque.SetValue(TextBlock.FontSizeProperty, 56.0, BindingPriority.Template);
                 valorTanque.SetValue(TextBlock.FontWeightProperty, FontWeight.Bold, BindingPriority.Template);
                 valorTanque.SetValue(TextBlock.ForegroundProperty, new ImmutableSolidColorBrush(4278190080u), BindingPriority.Template);
-                var textoTanque = Caminho(XamlIlHelpers.abz(), XamlIlHelpers.acc());
+                var textoTanque = Caminho(XamlIlHelpers.Volumes(), XamlIlHelpers.VolumeProduto1());
                 // The tank shows two decimals, for example 153.456 shows as 153.46, unlike the
                 // doses, which are rounded to whole numbers.
                 textoTanque.StringFormat = "{0:F2}";

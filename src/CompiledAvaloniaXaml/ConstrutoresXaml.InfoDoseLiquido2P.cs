@@ -20,9 +20,9 @@ namespace CompiledAvaloniaXaml
 {
     public partial class ConstrutoresXaml
     {
-        private partial class XamlClosure_13
+        private partial class ConstrutorInfoDoseLiquido2P
         {
-            public static object BuildStyles(IServiceProvider serviceProvider)
+            public static object CriarPainel(IServiceProvider serviceProvider)
             {
                 var ctx = CreateContext(serviceProvider);
 
@@ -107,9 +107,7 @@ namespace CompiledAvaloniaXaml
                 Set(panel, InfoStatusPanel.VExpandedIconVerticalAlignmentProperty, VerticalAlignment.Top);
                 Set(panel, InfoStatusPanel.VExpandedIconWidthProperty, 32d);
                 Set(panel, InfoStatusPanel.VExpandedPaddingProperty, new Thickness(16, 16, 16, 0));
-                // The expanded width property is nullable, so the literal is cast to double? to
-                // match the generic Set<T> signature.
-                Set(panel, InfoStatusPanel.VExpandedWidthProperty, (double?)420d);
+                Set(panel, InfoStatusPanel.VExpandedWidthProperty, 420d);
                 // Only the bottom corners of the expanded header are rounded, and the next line
                 // rounds only the top ones. Both use 16 to match VCornerRadius.
                 Set(panel, InfoStatusPanel.VHeaderExpandedBottomCornerRadiusProperty, new CornerRadius(0, 0, 16, 16));
@@ -152,8 +150,8 @@ namespace CompiledAvaloniaXaml
                 Set(dosesPage, StackPanel.SpacingProperty, 20d);
                 Set(dosesPage, Layoutable.MarginProperty, new Thickness(10, 0, 10, 0));
 
-                // Column 0 takes the remaining width and column 1 only what the unit box needs.
-                // Row 0 holds the title and row 1 holds the coloured dose field beside its unit.
+                // Column 0 takes the remaining width and column 1 only what the target dose box needs.
+                // Row 0 holds the title and row 1 holds the coloured dose field beside its target dose.
                 var firstGrid = new Grid
                 {
                     ColumnDefinitions = new ColumnDefinitions("*,Auto"),
@@ -171,20 +169,20 @@ namespace CompiledAvaloniaXaml
                 Set(firstTitle, Layoutable.MarginProperty, new Thickness(0, 0, 0, 5));
                 Set(firstTitle, TextBlock.TextTrimmingProperty, TextTrimming.CharacterEllipsis);
                 // Long names are cut with an ellipsis at 220 units so the title does not push into
-                // the unit column.
+                // the target dose column.
                 Set(firstTitle, Layoutable.MaxWidthProperty, 220d);
                 Set(firstTitle, TextBlock.FontWeightProperty, FontWeight.Bold);
                 Set(firstTitle, TextBlock.ForegroundProperty, Brush(0xFFFFFFFF));
                 // The first liquid's name. Later pages bind the same path pair, so the first field
                 // on each page always carries the same label.
-                BindTo(firstTitle, TextBlock.TextProperty, Modelo(XamlIlHelpers.abi(), XamlIlHelpers.abl()));
+                BindTo(firstTitle, TextBlock.TextProperty, Modelo(XamlIlHelpers.Produtos(), XamlIlHelpers.NomeProduto1()));
 
                 var firstColor = new Border();
                 firstGrid.Children.Add(firstColor);
                 Set(firstColor, Grid.ColumnProperty, 0);
                 Set(firstColor, Grid.RowProperty, 1);
                 Set(firstColor, Layoutable.HeightProperty, 70d);
-                var firstBackground = Modelo(XamlIlHelpers.abn(), XamlIlHelpers.abq());
+                var firstBackground = Modelo(XamlIlHelpers.Doses(), XamlIlHelpers.CorProduto1());
                 // The resource under this key must be an IValueConverter, because the direct cast
                 // fails on anything else. It turns the bound number into the brush that
                 // colour-codes the dose field.
@@ -199,34 +197,34 @@ namespace CompiledAvaloniaXaml
                 Set(firstDose, TextBlock.FontSizeProperty, 56d);
                 Set(firstDose, TextBlock.FontWeightProperty, FontWeight.ExtraBold);
                 Set(firstDose, TextBlock.ForegroundProperty, Brush(0xFF000000));
-                var firstDoseText = Modelo(XamlIlHelpers.abn(), XamlIlHelpers.abt());
+                var firstDoseText = Modelo(XamlIlHelpers.Doses(), XamlIlHelpers.DoseAtualProduto1());
                 // F0 rounds to a whole number with no decimals, for example 12.6 shows as "13".
                 firstDoseText.StringFormat = "{0:F0}";
                 BindTo(firstDose, TextBlock.TextProperty, firstDoseText);
 
-                // The Viewbox is fixed at 80x35 and scales the 28-size unit text down to fit, so a
-                // long unit shrinks instead of widening the column.
-                var firstBox = new Viewbox();
-                firstGrid.Children.Add(firstBox);
-                Set(firstBox, Grid.ColumnProperty, 1);
-                Set(firstBox, Grid.RowProperty, 1);
-                Set(firstBox, Layoutable.WidthProperty, 80d);
-                Set(firstBox, Layoutable.MarginProperty, new Thickness(5, 0, 0, 0));
-                Set(firstBox, Layoutable.HeightProperty, 35d);
-                Set(firstBox, Layoutable.HorizontalAlignmentProperty, HorizontalAlignment.Center);
-                // Bottom alignment lines the unit up with the lower edge of the 70-unit dose
+                // The Viewbox is fixed at 80x35 and scales the 28-size target dose down to fit, so a
+                // long value shrinks instead of widening the column.
+                var firstTargetBox = new Viewbox();
+                firstGrid.Children.Add(firstTargetBox);
+                Set(firstTargetBox, Grid.ColumnProperty, 1);
+                Set(firstTargetBox, Grid.RowProperty, 1);
+                Set(firstTargetBox, Layoutable.WidthProperty, 80d);
+                Set(firstTargetBox, Layoutable.MarginProperty, new Thickness(5, 0, 0, 0));
+                Set(firstTargetBox, Layoutable.HeightProperty, 35d);
+                Set(firstTargetBox, Layoutable.HorizontalAlignmentProperty, HorizontalAlignment.Center);
+                // Bottom alignment lines the target dose up with the lower edge of the 70-unit dose
                 // field.
-                Set(firstBox, Layoutable.VerticalAlignmentProperty, VerticalAlignment.Bottom);
+                Set(firstTargetBox, Layoutable.VerticalAlignmentProperty, VerticalAlignment.Bottom);
 
-                var firstUnit = new TextBlock();
-                firstBox.Child = firstUnit;
-                Set(firstUnit, TextBlock.TextAlignmentProperty, TextAlignment.Center);
-                Set(firstUnit, TextBlock.FontSizeProperty, 28d);
-                Set(firstUnit, TextBlock.FontWeightProperty, FontWeight.SemiBold);
-                Set(firstUnit, TextBlock.ForegroundProperty, Brush(0xFF5DE4FF));
-                var firstUnitText = Modelo(XamlIlHelpers.abn(), XamlIlHelpers.abw());
-                firstUnitText.StringFormat = "{0:F0}";
-                BindTo(firstUnit, TextBlock.TextProperty, firstUnitText);
+                var firstTarget = new TextBlock();
+                firstTargetBox.Child = firstTarget;
+                Set(firstTarget, TextBlock.TextAlignmentProperty, TextAlignment.Center);
+                Set(firstTarget, TextBlock.FontSizeProperty, 28d);
+                Set(firstTarget, TextBlock.FontWeightProperty, FontWeight.SemiBold);
+                Set(firstTarget, TextBlock.ForegroundProperty, Brush(0xFF5DE4FF));
+                var firstTargetText = Modelo(XamlIlHelpers.Doses(), XamlIlHelpers.DoseAlvoProduto1());
+                firstTargetText.StringFormat = "{0:F0}";
+                BindTo(firstTarget, TextBlock.TextProperty, firstTargetText);
 
                 var secondGrid = new Grid
                 {
@@ -248,14 +246,14 @@ namespace CompiledAvaloniaXaml
                 Set(secondTitle, TextBlock.FontWeightProperty, FontWeight.Bold);
                 Set(secondTitle, TextBlock.ForegroundProperty, Brush(0xFFFFFFFF));
                 // The second liquid's name, repeated with the same path on pages 2 and 3.
-                BindTo(secondTitle, TextBlock.TextProperty, Modelo(XamlIlHelpers.abi(), XamlIlHelpers.acf()));
+                BindTo(secondTitle, TextBlock.TextProperty, Modelo(XamlIlHelpers.Produtos(), XamlIlHelpers.NomeProduto2()));
 
                 var secondColor = new Border();
                 secondGrid.Children.Add(secondColor);
                 Set(secondColor, Grid.ColumnProperty, 0);
                 Set(secondColor, Grid.RowProperty, 1);
                 Set(secondColor, Layoutable.HeightProperty, 70d);
-                var secondBackground = Modelo(XamlIlHelpers.abn(), XamlIlHelpers.aci());
+                var secondBackground = Modelo(XamlIlHelpers.Doses(), XamlIlHelpers.CorProduto2());
                 // Same converter key as the first liquid, so both dose fields use one colour
                 // scale.
                 secondBackground.Converter = (IValueConverter)FindResource("ConvertFloatToColor", null);
@@ -269,29 +267,29 @@ namespace CompiledAvaloniaXaml
                 Set(secondDose, TextBlock.FontSizeProperty, 56d);
                 Set(secondDose, TextBlock.FontWeightProperty, FontWeight.ExtraBold);
                 Set(secondDose, TextBlock.ForegroundProperty, Brush(0xFF000000));
-                var secondDoseText = Modelo(XamlIlHelpers.abn(), XamlIlHelpers.acl());
+                var secondDoseText = Modelo(XamlIlHelpers.Doses(), XamlIlHelpers.DoseAtualProduto2());
                 secondDoseText.StringFormat = "{0:F0}";
                 BindTo(secondDose, TextBlock.TextProperty, secondDoseText);
 
-                var secondBox = new Viewbox();
-                secondGrid.Children.Add(secondBox);
-                Set(secondBox, Grid.ColumnProperty, 1);
-                Set(secondBox, Grid.RowProperty, 1);
-                Set(secondBox, Layoutable.WidthProperty, 80d);
-                Set(secondBox, Layoutable.MarginProperty, new Thickness(5, 0, 0, 0));
-                Set(secondBox, Layoutable.HeightProperty, 35d);
-                Set(secondBox, Layoutable.HorizontalAlignmentProperty, HorizontalAlignment.Center);
-                Set(secondBox, Layoutable.VerticalAlignmentProperty, VerticalAlignment.Bottom);
+                var secondTargetBox = new Viewbox();
+                secondGrid.Children.Add(secondTargetBox);
+                Set(secondTargetBox, Grid.ColumnProperty, 1);
+                Set(secondTargetBox, Grid.RowProperty, 1);
+                Set(secondTargetBox, Layoutable.WidthProperty, 80d);
+                Set(secondTargetBox, Layoutable.MarginProperty, new Thickness(5, 0, 0, 0));
+                Set(secondTargetBox, Layoutable.HeightProperty, 35d);
+                Set(secondTargetBox, Layoutable.HorizontalAlignmentProperty, HorizontalAlignment.Center);
+                Set(secondTargetBox, Layoutable.VerticalAlignmentProperty, VerticalAlignment.Bottom);
 
-                var secondUnit = new TextBlock();
-                secondBox.Child = secondUnit;
-                Set(secondUnit, TextBlock.TextAlignmentProperty, TextAlignment.Center);
-                Set(secondUnit, TextBlock.FontSizeProperty, 28d);
-                Set(secondUnit, TextBlock.FontWeightProperty, FontWeight.SemiBold);
-                Set(secondUnit, TextBlock.ForegroundProperty, Brush(0xFF5DE4FF));
-                var secondUnitText = Modelo(XamlIlHelpers.abn(), XamlIlHelpers.aco());
-                secondUnitText.StringFormat = "{0:F0}";
-                BindTo(secondUnit, TextBlock.TextProperty, secondUnitText);
+                var secondTarget = new TextBlock();
+                secondTargetBox.Child = secondTarget;
+                Set(secondTarget, TextBlock.TextAlignmentProperty, TextAlignment.Center);
+                Set(secondTarget, TextBlock.FontSizeProperty, 28d);
+                Set(secondTarget, TextBlock.FontWeightProperty, FontWeight.SemiBold);
+                Set(secondTarget, TextBlock.ForegroundProperty, Brush(0xFF5DE4FF));
+                var secondTargetText = Modelo(XamlIlHelpers.Doses(), XamlIlHelpers.DoseAlvoProduto2());
+                secondTargetText.StringFormat = "{0:F0}";
+                BindTo(secondTarget, TextBlock.TextProperty, secondTargetText);
 
                 // Page 2
                 var secondPage = new StackPanel();
@@ -308,10 +306,10 @@ namespace CompiledAvaloniaXaml
                 Set(pageTwoFirstTitle, TextBlock.FontWeightProperty, FontWeight.Bold);
                 Set(pageTwoFirstTitle, TextBlock.ForegroundProperty, Brush(0xFFFFFFFF));
                 Set(pageTwoFirstTitle, TextBlock.TextTrimmingProperty, TextTrimming.CharacterEllipsis);
-                // Page 2 titles have no unit column beside them, so they may run to 320 units
+                // Page 2 titles have no target dose column beside them, so they may run to 320 units
                 // before trimming.
                 Set(pageTwoFirstTitle, Layoutable.MaxWidthProperty, 320d);
-                BindTo(pageTwoFirstTitle, TextBlock.TextProperty, Modelo(XamlIlHelpers.abi(), XamlIlHelpers.abl()));
+                BindTo(pageTwoFirstTitle, TextBlock.TextProperty, Modelo(XamlIlHelpers.Produtos(), XamlIlHelpers.NomeProduto1()));
 
                 var pageTwoFirstBorder = new Border();
                 secondPage.Children.Add(pageTwoFirstBorder);
@@ -330,7 +328,7 @@ namespace CompiledAvaloniaXaml
                 Set(pageTwoFirstValue, TextBlock.FontSizeProperty, 48d);
                 Set(pageTwoFirstValue, TextBlock.FontWeightProperty, FontWeight.ExtraBold);
                 Set(pageTwoFirstValue, TextBlock.ForegroundProperty, Brush(0xFF000000));
-                var pageTwoFirstText = Modelo(XamlIlHelpers.acq(), XamlIlHelpers.act());
+                var pageTwoFirstText = Modelo(XamlIlHelpers.Vazoes(), XamlIlHelpers.VazaoProduto1());
                 // F2 always shows two decimals, for example 3.456 shows as "3.46" and 4 shows as
                 // "4.00".
                 pageTwoFirstText.StringFormat = "{0:F2}";
@@ -349,7 +347,7 @@ namespace CompiledAvaloniaXaml
                 Set(pageTwoSecondTitle, TextBlock.ForegroundProperty, Brush(0xFFFFFFFF));
                 Set(pageTwoSecondTitle, TextBlock.TextTrimmingProperty, TextTrimming.CharacterEllipsis);
                 Set(pageTwoSecondTitle, Layoutable.MaxWidthProperty, 320d);
-                BindTo(pageTwoSecondTitle, TextBlock.TextProperty, Modelo(XamlIlHelpers.abi(), XamlIlHelpers.acf()));
+                BindTo(pageTwoSecondTitle, TextBlock.TextProperty, Modelo(XamlIlHelpers.Produtos(), XamlIlHelpers.NomeProduto2()));
 
                 var pageTwoSecondBorder = new Border();
                 secondPage.Children.Add(pageTwoSecondBorder);
@@ -366,7 +364,7 @@ namespace CompiledAvaloniaXaml
                 Set(pageTwoSecondValue, TextBlock.FontSizeProperty, 48d);
                 Set(pageTwoSecondValue, TextBlock.FontWeightProperty, FontWeight.ExtraBold);
                 Set(pageTwoSecondValue, TextBlock.ForegroundProperty, Brush(0xFF000000));
-                var pageTwoSecondText = Modelo(XamlIlHelpers.acq(), XamlIlHelpers.acw());
+                var pageTwoSecondText = Modelo(XamlIlHelpers.Vazoes(), XamlIlHelpers.VazaoProduto2());
                 pageTwoSecondText.StringFormat = "{0:F2}";
                 BindTo(pageTwoSecondValue, TextBlock.TextProperty, pageTwoSecondText);
 
@@ -389,7 +387,7 @@ namespace CompiledAvaloniaXaml
                 Set(pageThreeFirstTitle, TextBlock.ForegroundProperty, Brush(0xFFFFFFFF));
                 Set(pageThreeFirstTitle, TextBlock.TextTrimmingProperty, TextTrimming.CharacterEllipsis);
                 Set(pageThreeFirstTitle, Layoutable.MaxWidthProperty, 320d);
-                BindTo(pageThreeFirstTitle, TextBlock.TextProperty, Modelo(XamlIlHelpers.abi(), XamlIlHelpers.abl()));
+                BindTo(pageThreeFirstTitle, TextBlock.TextProperty, Modelo(XamlIlHelpers.Produtos(), XamlIlHelpers.NomeProduto1()));
 
                 var pageThreeFirstBorder = new Border();
                 thirdPage.Children.Add(pageThreeFirstBorder);
@@ -411,7 +409,7 @@ namespace CompiledAvaloniaXaml
                 Set(pageThreeFirstValue, TextBlock.FontSizeProperty, 56d);
                 Set(pageThreeFirstValue, TextBlock.FontWeightProperty, FontWeight.Bold);
                 Set(pageThreeFirstValue, TextBlock.ForegroundProperty, Brush(0xFF000000));
-                var pageThreeFirstText = Modelo(XamlIlHelpers.abz(), XamlIlHelpers.acc());
+                var pageThreeFirstText = Modelo(XamlIlHelpers.Volumes(), XamlIlHelpers.VolumeProduto1());
                 // Two decimals, for example 1.5 shows as "1.50".
                 pageThreeFirstText.StringFormat = "{0:F2}";
                 BindTo(pageThreeFirstValue, TextBlock.TextProperty, pageThreeFirstText);
@@ -427,7 +425,7 @@ namespace CompiledAvaloniaXaml
                 Set(pageThreeSecondTitle, TextBlock.ForegroundProperty, Brush(0xFFFFFFFF));
                 Set(pageThreeSecondTitle, TextBlock.TextTrimmingProperty, TextTrimming.CharacterEllipsis);
                 Set(pageThreeSecondTitle, Layoutable.MaxWidthProperty, 320d);
-                BindTo(pageThreeSecondTitle, TextBlock.TextProperty, Modelo(XamlIlHelpers.abi(), XamlIlHelpers.acf()));
+                BindTo(pageThreeSecondTitle, TextBlock.TextProperty, Modelo(XamlIlHelpers.Produtos(), XamlIlHelpers.NomeProduto2()));
 
                 var pageThreeSecondBorder = new Border();
                 thirdPage.Children.Add(pageThreeSecondBorder);
@@ -445,7 +443,7 @@ namespace CompiledAvaloniaXaml
                 Set(pageThreeSecondValue, TextBlock.FontSizeProperty, 56d);
                 Set(pageThreeSecondValue, TextBlock.FontWeightProperty, FontWeight.Bold);
                 Set(pageThreeSecondValue, TextBlock.ForegroundProperty, Brush(0xFF000000));
-                var pageThreeSecondText = Modelo(XamlIlHelpers.abz(), XamlIlHelpers.acz());
+                var pageThreeSecondText = Modelo(XamlIlHelpers.Volumes(), XamlIlHelpers.VolumeProduto2());
                 pageThreeSecondText.StringFormat = "{0:F2}";
                 BindTo(pageThreeSecondValue, TextBlock.TextProperty, pageThreeSecondText);
 

@@ -21,9 +21,9 @@ namespace CompiledAvaloniaXaml
 {
     public partial class ConstrutoresXaml
     {
-        private partial class XamlClosure_15
+        private partial class ConstrutorInfoMetaLiquido3P
         {
-            public static object Build_2(IServiceProvider serviceProvider)
+            public static object CriarModelo(IServiceProvider serviceProvider)
             {
                 XamlIlContext.Context<Styles> context = CreateContext(serviceProvider);
 
@@ -34,22 +34,22 @@ namespace CompiledAvaloniaXaml
                 painel.Name = "PART_Panel";
                 context.AvaloniaNameScope.Register("PART_Panel", painel);
                 Definir(painel, Layoutable.HorizontalAlignmentProperty, HorizontalAlignment.Left);
-                painel.TipoPainel = (TipoPainel)1;
+                painel.TipoPainel = TipoPainel.Expansivel;
                 Definir(painel, InfoStatusPanel.VBackgroundProperty, Pincel(2785281028u));
                 Definir(painel, InfoStatusPanel.VBorderBrushProperty, Pincel(4284343551u));
                 Definir(painel, InfoStatusPanel.VBorderThicknessProperty, new Thickness(2));
                 Definir(painel, InfoStatusPanel.VCornerRadiusProperty, new CornerRadius(16));
-                XamlDynamicSetters.aes(painel, BindingPriority.Template, Recurso("IconeBalde", InfoStatusPanel.VExpandedIconProperty));
+                XamlDynamicSetters.DefinirVExpandedIcon(painel, BindingPriority.Template, Recurso("IconeBalde", InfoStatusPanel.VExpandedIconProperty));
                 Definir(painel, InfoStatusPanel.VExpandedIconForegroundProperty, Pincel(uint.MaxValue));
                 Definir(painel, InfoStatusPanel.VExpandedIconHeightProperty, 32d);
                 Definir(painel, InfoStatusPanel.VExpandedIconVerticalAlignmentProperty, VerticalAlignment.Top);
                 Definir(painel, InfoStatusPanel.VExpandedIconWidthProperty, 32d);
                 Definir(painel, InfoStatusPanel.VExpandedPaddingProperty, new Thickness(16, 16, 16, 0));
-                Definir<double?>(painel, InfoStatusPanel.VExpandedWidthProperty, 420d);
+                Definir(painel, InfoStatusPanel.VExpandedWidthProperty, 420d);
                 Definir(painel, InfoStatusPanel.VHeaderExpandedBottomCornerRadiusProperty, new CornerRadius(0, 0, 16, 16));
                 Definir(painel, InfoStatusPanel.VHeaderExpandedTopCornerRadiusProperty, new CornerRadius(16, 16, 0, 0));
                 Definir(painel, InfoStatusPanel.VHeightProperty, 120d);
-                XamlDynamicSetters.aet(painel, BindingPriority.Template, Recurso("IconeBalde", InfoStatusPanel.VIconProperty));
+                XamlDynamicSetters.DefinirVIcon(painel, BindingPriority.Template, Recurso("IconeBalde", InfoStatusPanel.VIconProperty));
                 Definir(painel, InfoStatusPanel.VIconForegroundProperty, Pincel(uint.MaxValue));
                 Definir(painel, InfoStatusPanel.VIconHeightProperty, 48d);
                 Definir(painel, InfoStatusPanel.VIconHorizontalAlignmentProperty, HorizontalAlignment.Center);
@@ -72,7 +72,7 @@ namespace CompiledAvaloniaXaml
                     Orientation = PageSlide.SlideAxis.Horizontal,
                     Duration = TimeSpan.FromMilliseconds(500)
                 });
-                Definir<IPageTransition>(carrossel, Carousel.PageTransitionProperty, transicao);
+                Definir(carrossel, Carousel.PageTransitionProperty, transicao);
 
                 var doses = new Grid();
                 carrossel.Items.Add(doses);
@@ -81,19 +81,19 @@ namespace CompiledAvaloniaXaml
                 doses.RowDefinitions = new RowDefinitions("Auto,6,Auto,Auto,16,Auto,6,Auto,Auto,16,Auto,6,Auto,Auto");
                 doses.Children.Add(Titulo(0, StringsLiquido.Produto1));
                 doses.Children.Add(Rotulo(2, 0, StringsLiquido.DoseTeoricaLHa));
-                doses.Children.Add(CaixaTeorica(3, XamlIlHelpers.abw()));
+                doses.Children.Add(CaixaTeorica(3, XamlIlHelpers.DoseAlvoProduto1()));
                 doses.Children.Add(Rotulo(2, 2, StringsLiquido.RealLHa));
-                doses.Children.Add(CaixaReal(3, XamlIlHelpers.abq(), XamlIlHelpers.abt()));
+                doses.Children.Add(CaixaReal(3, XamlIlHelpers.CorProduto1(), XamlIlHelpers.DoseAtualProduto1()));
                 doses.Children.Add(Titulo(5, StringsLiquido.Produto2));
                 doses.Children.Add(Rotulo(7, 0, StringsLiquido.DoseTeoricaLHa));
-                doses.Children.Add(CaixaTeorica(8, XamlIlHelpers.aco()));
+                doses.Children.Add(CaixaTeorica(8, XamlIlHelpers.DoseAlvoProduto2()));
                 doses.Children.Add(Rotulo(7, 2, StringsLiquido.RealLHa));
-                doses.Children.Add(CaixaReal(8, XamlIlHelpers.aci(), XamlIlHelpers.acl()));
+                doses.Children.Add(CaixaReal(8, XamlIlHelpers.CorProduto2(), XamlIlHelpers.DoseAtualProduto2()));
                 doses.Children.Add(Titulo(10, StringsLiquido.Produto3));
                 doses.Children.Add(Rotulo(12, 0, StringsLiquido.DoseTeoricaLHa));
-                doses.Children.Add(CaixaTeorica(13, XamlIlHelpers.adm()));
+                doses.Children.Add(CaixaTeorica(13, XamlIlHelpers.DoseAlvoProduto3()));
                 doses.Children.Add(Rotulo(12, 2, StringsLiquido.RealLHa));
-                doses.Children.Add(CaixaReal(13, XamlIlHelpers.adg(), XamlIlHelpers.adj()));
+                doses.Children.Add(CaixaReal(13, XamlIlHelpers.CorProduto3(), XamlIlHelpers.DoseAtualProduto3()));
 
                 var tanques = new Grid();
                 carrossel.Items.Add(tanques);
@@ -101,11 +101,11 @@ namespace CompiledAvaloniaXaml
                 tanques.ColumnDefinitions = new ColumnDefinitions("Auto");
                 tanques.RowDefinitions = new RowDefinitions("Auto,6,Auto,6,Auto,6,Auto,16,Auto,6,Auto");
                 tanques.Children.Add(RotuloTanque(0, StringsLiquido.TanqueProduto1));
-                tanques.Children.Add(BarraTanque(2, XamlIlHelpers.acc()));
+                tanques.Children.Add(BarraTanque(2, XamlIlHelpers.VolumeProduto1()));
                 tanques.Children.Add(RotuloTanque(4, StringsLiquido.TanqueProduto2));
-                tanques.Children.Add(BarraTanque(6, XamlIlHelpers.acz()));
+                tanques.Children.Add(BarraTanque(6, XamlIlHelpers.VolumeProduto2()));
                 tanques.Children.Add(RotuloTanque(8, StringsLiquido.TanqueProduto3));
-                tanques.Children.Add(BarraTanque(10, XamlIlHelpers.ads()));
+                tanques.Children.Add(BarraTanque(10, XamlIlHelpers.VolumeProduto3()));
 
                 context.PopParent();
                 painel.EndInit();
@@ -173,7 +173,7 @@ namespace CompiledAvaloniaXaml
                     Definir(texto, TextBlock.FontSizeProperty, 28d);
                     Definir(texto, TextBlock.FontWeightProperty, FontWeight.SemiBold);
                     Definir(texto, TextBlock.ForegroundProperty, Pincel(cor));
-                    var binding = Caminho(XamlIlHelpers.abn(), valor);
+                    var binding = Caminho(XamlIlHelpers.Doses(), valor);
                     binding.StringFormat = "{0:F0}";
                     Vincular(texto, TextBlock.TextProperty, binding);
                     return texto;
@@ -201,8 +201,8 @@ namespace CompiledAvaloniaXaml
                     Definir(borda, Grid.ColumnProperty, 2);
                     Definir(borda, Layoutable.WidthProperty, 170d);
                     Definir(borda, Layoutable.HeightProperty, 40d);
-                    var fundo = Caminho(XamlIlHelpers.abn(), cor);
-                    fundo.Converter = (IValueConverter)Recurso("ConvertFloatToColor", XamlIlHelpers.yx());
+                    var fundo = Caminho(XamlIlHelpers.Doses(), cor);
+                    fundo.Converter = (IValueConverter)Recurso("ConvertFloatToColor", XamlIlHelpers.Converter());
                     Vincular(borda, Border.BackgroundProperty, fundo);
                     Definir(borda, Border.CornerRadiusProperty, new CornerRadius(8));
                     borda.Child = Valor(4278190080u, valor);
@@ -239,7 +239,7 @@ namespace CompiledAvaloniaXaml
                     Definir(barra, RangeBase.MinimumProperty, 0d);
                     Definir(barra, VProgressBar.ShowProgressTextProperty, true);
                     Definir(barra, VProgressBar.VTextForegroundProperty, Pincel(4278190080u));
-                    var binding = Caminho(XamlIlHelpers.abz(), nivel);
+                    var binding = Caminho(XamlIlHelpers.Volumes(), nivel);
                     binding.StringFormat = "{0:F0}";
                     Vincular(barra, RangeBase.ValueProperty, binding);
                     return barra;

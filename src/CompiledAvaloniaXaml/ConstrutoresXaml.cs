@@ -16,10 +16,10 @@ namespace CompiledAvaloniaXaml
             // The menu's icon lives in this style's own resources, so only menu controls can
             // resolve "ImportarShpIcon". Deferred means the icon is only built on first lookup.
             var estilo = new Style { Selector = Selectors.OfType(null, typeof(MenuNavegacaoPulverizacao)) };
-            ((ResourceDictionary)estilo.Resources).AddDeferred("ImportarShpIcon", sp => XamlClosure_17.Build_1(sp ?? prov));
+            ((ResourceDictionary)estilo.Resources).AddDeferred("ImportarShpIcon", sp => ConstrutorMenuNavegacaoPulverizacao.CriarImportarShpIcon(sp ?? prov));
             // "sp ?? prov" falls back to the provider given at population time when the template
             // is built without one.
-            estilo.Add(CriarSetterTemplate(sp => XamlClosure_17.Build_2(sp ?? prov)));
+            estilo.Add(CriarSetterTemplate(sp => ConstrutorMenuNavegacaoPulverizacao.CriarModelo(sp ?? prov)));
             rootInstance.Add(estilo);
         }
 
@@ -36,14 +36,14 @@ namespace CompiledAvaloniaXaml
         /// <summary>
         /// "ConvertFloatToColor" goes into the root Styles resources, not the style's, so the
         /// template can find it. The 1P, 2P and 3P panels each add the same key, each from its own
-        /// closure. Populating two of them into one Styles object therefore registers the key twice
+        /// builder. Populating two of them into one Styles object therefore registers the key twice
         /// in a single dictionary.
         /// </summary>
         public static void PopulateInfoDoseLiquido2P(IServiceProvider prov, Styles rootInstance)
         {
-            ((ResourceDictionary)rootInstance.Resources).AddDeferred("ConvertFloatToColor", sp => XamlClosure_13.Build_1(sp ?? prov));
+            ((ResourceDictionary)rootInstance.Resources).AddDeferred("ConvertFloatToColor", sp => ConstrutorInfoDoseLiquido2P.CriarConvertFloatToColor(sp ?? prov));
             var estilo = new Style { Selector = Selectors.OfType(null, typeof(InfoDoseLiquido2P)) };
-            estilo.Add(CriarSetterTemplate(sp => XamlClosure_13.Build_2(sp ?? prov)));
+            estilo.Add(CriarSetterTemplate(sp => ConstrutorInfoDoseLiquido2P.CriarModelo(sp ?? prov)));
             rootInstance.Add(estilo);
         }
 
@@ -56,9 +56,9 @@ namespace CompiledAvaloniaXaml
 
         public static void PopulateInfoDoseLiquido1P(IServiceProvider prov, Styles rootInstance)
         {
-            ((ResourceDictionary)rootInstance.Resources).AddDeferred("ConvertFloatToColor", sp => XamlClosure_12.Build_1(sp ?? prov));
+            ((ResourceDictionary)rootInstance.Resources).AddDeferred("ConvertFloatToColor", sp => ConstrutorInfoDoseLiquido1P.CriarConvertFloatToColor(sp ?? prov));
             var estilo = new Style { Selector = Selectors.OfType(null, typeof(InfoDoseLiquido1P)) };
-            estilo.Add(CriarSetterTemplate(sp => XamlClosure_12.Build_2(sp ?? prov)));
+            estilo.Add(CriarSetterTemplate(sp => ConstrutorInfoDoseLiquido1P.CriarModelo(sp ?? prov)));
             rootInstance.Add(estilo);
         }
 
@@ -71,9 +71,9 @@ namespace CompiledAvaloniaXaml
 
         public static void PopulateInfoDoseLiquido3P(IServiceProvider prov, Styles rootInstance)
         {
-            ((ResourceDictionary)rootInstance.Resources).AddDeferred("ConvertFloatToColor", sp => XamlClosure_14.Build_1(sp ?? prov));
+            ((ResourceDictionary)rootInstance.Resources).AddDeferred("ConvertFloatToColor", sp => ConstrutorInfoDoseLiquido3P.CriarConvertFloatToColor(sp ?? prov));
             var estilo = new Style { Selector = Selectors.OfType(null, typeof(InfoDoseLiquido3P)) };
-            estilo.Add(CriarSetterTemplate(sp => XamlClosure_14.Build_2(sp ?? prov)));
+            estilo.Add(CriarSetterTemplate(sp => ConstrutorInfoDoseLiquido3P.CriarModelo(sp ?? prov)));
             rootInstance.Add(estilo);
         }
 

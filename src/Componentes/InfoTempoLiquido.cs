@@ -27,7 +27,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
         /// Modelo que contempla as informacoes sobre as setting do tempo de consumo de liquido da maquina de pulverizacao
         /// </summary>
         public static readonly StyledProperty<ModeloControladorPulverizacao> ModeloControladorProperty =
-            AvaloniaProperty.Register<InfoTempoLiquido, ModeloControladorPulverizacao>(nameof(ModeloControlador), defaultValue: default);
+            AvaloniaProperty.Register<InfoTempoLiquido, ModeloControladorPulverizacao>(nameof(ModeloControlador));
 
         /// <summary> 
         /// The backing <see cref="RoutedEvent"/> for the <see cref="Expanded"/> property.
@@ -91,8 +91,8 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
             // template does not leave the old panel still forwarding events to this control.
             if (panel is not null)
             {
-                panel.Expanded -= Panel1_Expanded;
-                panel.Unexpanded -= Panel1_Unexpanded;
+                panel.Expanded -= Panel_Expanded;
+                panel.Unexpanded -= Panel_Unexpanded;
                 panel.ProximaPaginaEvent -= Panel_ProximaPaginaEvent;
             }
 
@@ -108,8 +108,8 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
             // before the handlers are attached.
             if (panel is not null)
             {
-                panel.Expanded += Panel1_Expanded;
-                panel.Unexpanded += Panel1_Unexpanded;
+                panel.Expanded += Panel_Expanded;
+                panel.Unexpanded += Panel_Unexpanded;
 
                 panel.ProximaPaginaEvent += Panel_ProximaPaginaEvent;
             }
@@ -122,14 +122,14 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
             panel!.IsExpanded = false;
         }
 
-        private void Panel1_Expanded(object? sender, RoutedEventArgs e)
+        private void Panel_Expanded(object? sender, RoutedEventArgs e)
         {
             // The panel's expand notification is raised again as this control's own bubbling
             // event, so parents can subscribe without reaching into the template.
             RaiseEvent(new RoutedEventArgs(ExpandedEvent));
         }
 
-        private void Panel1_Unexpanded(object? sender, RoutedEventArgs e)
+        private void Panel_Unexpanded(object? sender, RoutedEventArgs e)
         {
             RaiseEvent(new RoutedEventArgs(UnexpandedEvent));
         }

@@ -33,7 +33,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
         /// template, so each control gets its own panel and pages.
         /// </summary>
         public static FuncControlTemplate<InfoTempoLiquido> Template { get; } =
-            new FuncControlTemplate<InfoTempoLiquido>((parent, nameScope) => Criar(parent, nameScope));
+            new FuncControlTemplate<InfoTempoLiquido>(Criar);
 
         public static InfoStatusPanel Criar(InfoTempoLiquido templatedParent, INameScope nameScope)
         {
@@ -135,7 +135,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
             texto.Bind(TextBlock.TextProperty, new Binding("ModeloControlador." + caminho)
             {
                 RelativeSource = new RelativeSource(RelativeSourceMode.TemplatedParent),
-                Converter = (IValueConverter)ConvertersLiquido.SecondToHourToStringConverter,
+                Converter = ConvertersLiquido.SecondToHourToStringConverter,
                 Mode = BindingMode.OneWay
             });
 

@@ -224,7 +224,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
         public MenuNavegacaoPulverizacao()
         {
             // Um toque no menu aberto recomeça a contagem: ele só fecha depois de CloseDelaySeconds sem interacao.
-            AddHandler(PointerPressedEvent, (_, _) => { if (closeMenuTimer.IsEnabled) RestarCloseTimer(); }, RoutingStrategies.Tunnel);
+            AddHandler(PointerPressedEvent, (_, _) => { if (closeMenuTimer.IsEnabled) RestartCloseTimer(); }, RoutingStrategies.Tunnel);
         }
 
         /// <inheritdoc/>
@@ -258,7 +258,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
             }
         }
 
-        private void RestarCloseTimer()
+        private void RestartCloseTimer()
         {
             closeMenuTimer.Stop();
             closeMenuTimer.Start();
@@ -280,7 +280,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
             closeMenuTimer.Stop();
             // The delay is read in whole seconds. With the default of 10, an untouched menu closes
             // 10 seconds after it opens.
-            closeMenuTimer.Interval = System.TimeSpan.FromSeconds(CloseDelaySeconds);
+            closeMenuTimer.Interval = TimeSpan.FromSeconds(CloseDelaySeconds);
             // The handler is removed before it is added. Expanding many times therefore keeps
             // exactly one Tick subscription, and each tick closes the menu once.
             closeMenuTimer.Tick -= CloseMenuTimer_Tick;
@@ -301,7 +301,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
         /// every interval and collapses the expander, which notifies listeners that the menu has
         /// closed.
         /// </summary>
-        private void CloseMenuTimer_Tick(object? sender, System.EventArgs e)
+        private void CloseMenuTimer_Tick(object? sender, EventArgs e)
         {
             // DispatcherTimer keeps firing at each interval until it is stopped, so it is stopped
             // here first to make the close happen only once.

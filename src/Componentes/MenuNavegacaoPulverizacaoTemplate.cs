@@ -14,12 +14,12 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
         public static Control Build(INameScope nameScope)
         {
             var painel = new ButtonContentExpander();
-            painel.SetValue<IBrush>(ButtonContentExpander.CbBackgroundCheckedProperty, new ImmutableSolidColorBrush(2986344448u), BindingPriority.Template);
-            painel.SetValue<IBrush>(ButtonContentExpander.CbBackgroundUncheckedProperty, new ImmutableSolidColorBrush(2986344448u), BindingPriority.Template);
+            painel.SetValue(ButtonContentExpander.CbBackgroundCheckedProperty, new ImmutableSolidColorBrush(2986344448u), BindingPriority.Template);
+            painel.SetValue(ButtonContentExpander.CbBackgroundUncheckedProperty, new ImmutableSolidColorBrush(2986344448u), BindingPriority.Template);
             painel.Bind(ButtonContentExpander.CbCheckedIconProperty, painel.GetResourceObservable("IconOpcoesAberto"), BindingPriority.Template);
-            painel.SetValue<IBrush>(ButtonContentExpander.CbCheckedIconForegroundProperty, new ImmutableSolidColorBrush(4288544255u), BindingPriority.Template);
+            painel.SetValue(ButtonContentExpander.CbCheckedIconForegroundProperty, new ImmutableSolidColorBrush(4288544255u), BindingPriority.Template);
             painel.Bind(ButtonContentExpander.CbUncheckedIconProperty, painel.GetResourceObservable("IconOpcoesFechado"), BindingPriority.Template);
-            painel.SetValue<IBrush>(ButtonContentExpander.CbUncheckedIconForegroundProperty, new ImmutableSolidColorBrush(4282627803u), BindingPriority.Template);
+            painel.SetValue(ButtonContentExpander.CbUncheckedIconForegroundProperty, new ImmutableSolidColorBrush(4282627803u), BindingPriority.Template);
             painel.SetValue(ButtonExpanderBase.ExpandDirectionProperty, ButtonExpandDirection.RightToLeft, BindingPriority.Template);
             painel.Bind(ButtonExpanderBase.IsExpandedProperty, new TemplateBinding(MenuNavegacaoPulverizacao.IsExpandedProperty) { Mode = BindingMode.TwoWay });
             painel.SetValue(ButtonExpanderBase.OpenLengthProperty, 970d, BindingPriority.Template);
@@ -57,15 +57,15 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
                 botao.SetValue(VButton.VIconOneMarginProperty, new Thickness(0, 0, 0, 0), BindingPriority.Template);
                 botao.SetValue(VButton.VPaddingProperty, new Thickness(0, 0, 0, 0), BindingPriority.Template);
             }
-            botao.SetValue<IBrush>(VButton.VIconNormalForegroundProperty, new ImmutableSolidColorBrush(4288544255u), BindingPriority.Template);
+            botao.SetValue(VButton.VIconNormalForegroundProperty, new ImmutableSolidColorBrush(4288544255u), BindingPriority.Template);
             botao.VIconOneHeight = alturaIcone;
             botao.SetValue(VButton.VIconOneHorizontalAlignmentProperty, HorizontalAlignment.Center, BindingPriority.Template);
             botao.SetValue(VButton.VIconOneVerticalAlignmentProperty, VerticalAlignment.Center, BindingPriority.Template);
             botao.VIconOneWidth = larguraIcone;
-            botao.SetValue<IBrush>(VButton.VIconPressedForegroundProperty, new ImmutableSolidColorBrush(4282627803u), BindingPriority.Template);
-            botao.SetValue<IBrush>(VButton.VNormalBackgroundProperty, new ImmutableSolidColorBrush(4278190080u), BindingPriority.Template);
+            botao.SetValue(VButton.VIconPressedForegroundProperty, new ImmutableSolidColorBrush(4282627803u), BindingPriority.Template);
+            botao.SetValue(VButton.VNormalBackgroundProperty, new ImmutableSolidColorBrush(4278190080u), BindingPriority.Template);
             botao.Bind(VButton.VNormalIconOneProperty, botao.GetResourceObservable(icone), BindingPriority.Template);
-            botao.SetValue<IBrush>(VButton.VPressedBackgroundProperty, new ImmutableSolidColorBrush(2986344448u), BindingPriority.Template);
+            botao.SetValue(VButton.VPressedBackgroundProperty, new ImmutableSolidColorBrush(2986344448u), BindingPriority.Template);
             botao.Bind(VButton.VPressedIconOneProperty, botao.GetResourceObservable(icone), BindingPriority.Template);
             if (alinharVerticalmente)
             {
