@@ -31,7 +31,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
     /// "PopupPerguntarSeVoltarSemSalvar" resource reads it with !, which holds because that
     /// callback can only run after this host has been built.
     /// </summary>
-    private DialogHost? popUpPerguntaSeVoltarSemSalvar;
+    private DialogHost? popupPerguntarSeVoltarSemSalvar;
 
     /// <summary>
     /// Resources must be added before the DialogHosts, which cast them by key. The name scope is
@@ -44,7 +44,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
         Resources.Add("IconEltronica", GeometryVLine.IconEletrovalvula);
         Resources.Add("PopUpCalibracao", CalibracaoHelper.CriarPopupDeCalibracao(ModeloApresentacao.ExecutarRegistroDoPulso, ModeloApresentacao.PopUpDialogHostCalibracao_Closed));
         Resources.Add("PopUpRestaurar", CriarPopupPerguntarSeConfirma(ModeloApresentacao.RestaurarLiquido, ModeloApresentacao.PopUpDialogHostRestaurar_Closed));
-        Resources.Add("PopupPerguntarSeVoltarSemSalvar", CriarPopupPerguntarSeConfirma(ModeloApresentacao.Voltar, args => popUpPerguntaSeVoltarSemSalvar!.IsOpen = false));
+        Resources.Add("PopupPerguntarSeVoltarSemSalvar", CriarPopupPerguntarSeConfirma(ModeloApresentacao.Voltar, _ => popupPerguntarSeVoltarSemSalvar!.IsOpen = false));
         Resources.Add("PopUpObter", ObterHelper.CriarPopupDeObter(ModeloApresentacao.ObterLiquidoReal, ModeloApresentacao.CalcularConstantesCalibracaoAntesDeObter, ModeloApresentacao.PopUpDialogHostObter_Closed));
 
         VButton botaoVoltar;
@@ -123,7 +123,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                                         },
                                         VContentFontSize = 26,
                                         BorderBrush = new SolidColorBrush(0xFF43B6DB),
-                                        CornerRadius = new CornerRadius(2 * 7),
+                                        CornerRadius = new CornerRadius(14),
                                         VDescriptionBackground = new SolidColorBrush(0xFF040404),
                                         VDescriptionFontSize = 26,
                                         VDescriptionFontWeight = FontWeight.Normal,
@@ -148,11 +148,11 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                                         VBorderThicknessFocus = new Thickness(4, 4, 4, 4),
                                         VContentFontSize = 32,
                                         VContentFontWeight = FontWeight.Normal,
-                                        VCornerRadius = new CornerRadius(2 * 4),
+                                        VCornerRadius = new CornerRadius(8),
                                         VDescriptionText = StringsLiquido.PulsosPorLitro,
                                         VHeight = 67,
                                         VIsDescriptionVisible = true,
-                                        VTextBoxPadding = new Thickness(2 * 7, 0, 0, 0),
+                                        VTextBoxPadding = new Thickness(14, 0, 0, 0),
                                         VTextBoxTextAlignment = TextAlignment.Left,
                                         VTextForeground = new SolidColorBrush(0xFFffffff),
                                         VTextWatermark = StringsLiquido.ConfigControlFluxoIncrementalConstSensor2,
@@ -185,11 +185,11 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                                         VContentFontSize = 32,
                                         VMaxLength = 4,
                                         VContentFontWeight = FontWeight.Normal,
-                                        VCornerRadius = new CornerRadius(2 * 4),
+                                        VCornerRadius = new CornerRadius(8),
                                         VDescriptionText = StringsLiquido.ConfigControlFluxoIncrementalDeadZoneErrorTh,
                                         VHeight = 67,
                                         VIsDescriptionVisible = true,
-                                        VTextBoxPadding = new Thickness(2 * 7, 0, 0, 0),
+                                        VTextBoxPadding = new Thickness(14, 0, 0, 0),
                                         VTextBoxTextAlignment = TextAlignment.Left,
                                         VTextForeground = new SolidColorBrush(0xFFffffff),
                                         VTextWatermark = StringsLiquido.ConfigControlFluxoIncrementalDeadZoneErrorTh,
@@ -220,12 +220,12 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                                                 VBorderThicknessFocus = new Thickness(4, 4, 4, 4),
                                                 VContentFontSize = 32,
                                                 VContentFontWeight = FontWeight.Normal,
-                                                VCornerRadius = new CornerRadius(2 * 4),
+                                                VCornerRadius = new CornerRadius(8),
                                                 VDescriptionText = "P",
                                                 VHeight = 67,
                                                 VMaxLength = 4,
                                                 VIsDescriptionVisible = true,
-                                                VTextBoxPadding = new Thickness(2 * 7, 0, 0, 0),
+                                                VTextBoxPadding = new Thickness(14, 0, 0, 0),
                                                 VTextBoxTextAlignment = TextAlignment.Left,
                                                 VTextForeground = new SolidColorBrush(0xFFffffff),
                                                 VTextWatermark = "Prop",
@@ -241,7 +241,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                                                 VAcceptNegative = false,
                                                 VContentFontSize = 32,
                                                 VContentFontWeight = FontWeight.Normal,
-                                                VCornerRadius = new CornerRadius(2 * 4),
+                                                VCornerRadius = new CornerRadius(8),
                                                 VDescriptionText = "I",
                                                 VHeight = 67,
                                                 VMaxLength = 4,
@@ -262,7 +262,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                                                 VContentFontSize = 32,
                                                 VAcceptNegative = false,
                                                 VContentFontWeight = FontWeight.Normal,
-                                                VCornerRadius = new CornerRadius(2 * 4),
+                                                VCornerRadius = new CornerRadius(8),
                                                 VMaxLength = 4,
                                                 VDescriptionText = "D",
                                                 VHeight = 67,
@@ -304,11 +304,11 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                                                 VAcceptNegative = false,
                                                 VMaxLength = 4,
                                                 VContentFontWeight = FontWeight.Normal,
-                                                VCornerRadius = new CornerRadius(2 * 4),
+                                                VCornerRadius = new CornerRadius(8),
                                                 VDescriptionText = StringsLiquido.ConfigControlFluxoIncrementalMaximo,
                                                 VHeight = 67,
                                                 VIsDescriptionVisible = true,
-                                                VTextBoxPadding = new Thickness(2 * 7, 0, 0, 0),
+                                                VTextBoxPadding = new Thickness(14, 0, 0, 0),
                                                 VTextBoxTextAlignment = TextAlignment.Left,
                                                 VTextForeground = new SolidColorBrush(0xFFffffff),
                                                 VTextWatermark = StringsLiquido.ConfigControlFluxoIncrementalMaximo,
@@ -326,12 +326,12 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                                                 VContentFontSize = 32,
                                                 VAcceptNegative = false,
                                                 VContentFontWeight = FontWeight.Normal,
-                                                VCornerRadius = new CornerRadius(2 * 4),
+                                                VCornerRadius = new CornerRadius(8),
                                                 VMaxLength = 4,
                                                 VDescriptionText = StringsLiquido.ConfigControlFluxoIncrementalMinimo,
                                                 VHeight = 67,
                                                 VIsDescriptionVisible = true,
-                                                VTextBoxPadding = new Thickness(2 * 7, 0, 0, 0),
+                                                VTextBoxPadding = new Thickness(14, 0, 0, 0),
                                                 VTextBoxTextAlignment = TextAlignment.Left,
                                                 VTextForeground = new SolidColorBrush(0xFFffffff),
                                                 VTextWatermark = StringsLiquido.ConfigControlFluxoIncrementalMinimo,
@@ -354,11 +354,11 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                                         VMaxLength = 4,
                                         VAcceptNegative = false,
                                         VContentFontWeight = FontWeight.Normal,
-                                        VCornerRadius = new CornerRadius(2 * 4),
+                                        VCornerRadius = new CornerRadius(8),
                                         VDescriptionText = StringsLiquido.ConfigControlFluxoIncrementalMinimoInicial,
                                         VHeight = 67,
                                         VIsDescriptionVisible = true,
-                                        VTextBoxPadding = new Thickness(2 * 7, 0, 0, 0),
+                                        VTextBoxPadding = new Thickness(14, 0, 0, 0),
                                         VTextBoxTextAlignment = TextAlignment.Left,
                                         VTextForeground = new SolidColorBrush(0xFFffffff),
                                         VTextWatermark = StringsLiquido.ConfigControlFluxoIncrementalMinimoInicial,
@@ -376,11 +376,11 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                                         VMaxLength = 4,
                                         VContentFontSize = 32,
                                         VContentFontWeight = FontWeight.Normal,
-                                        VCornerRadius = new CornerRadius(2 * 4),
+                                        VCornerRadius = new CornerRadius(8),
                                         VDescriptionText = StringsLiquido.ConfigControlFluxoIncrementalIncrementoMaximo,
                                         VHeight = 67,
                                         VIsDescriptionVisible = true,
-                                        VTextBoxPadding = new Thickness(2 * 7, 0, 0, 0),
+                                        VTextBoxPadding = new Thickness(14, 0, 0, 0),
                                         VTextBoxTextAlignment = TextAlignment.Left,
                                         VTextForeground = new SolidColorBrush(0xFFffffff),
                                         VTextWatermark = StringsLiquido.ConfigControlFluxoIncrementalIncrementoMaximo,
@@ -400,7 +400,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                         HorizontalAlignment = HorizontalAlignment.Left,
                         VerticalAlignment = VerticalAlignment.Bottom,
                         VBorderThickness = new Thickness(2, 2, 2, 2),
-                        VCornerRadius = new CornerRadius(50 * 2),
+                        VCornerRadius = new CornerRadius(100),
                         VFontSize = 32,
                         VNormalBackground = new SolidColorBrush(0xFF000000),
                         VNormalBorderBrush = new SolidColorBrush(0xFF9DFDFF),
@@ -426,7 +426,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                                 HorizontalAlignment = HorizontalAlignment.Left,
                                 VerticalAlignment = VerticalAlignment.Bottom,
                                 VBorderThickness = new Thickness(2, 2, 2, 2),
-                                VCornerRadius = new CornerRadius(50 * 2),
+                                VCornerRadius = new CornerRadius(100),
                                 VFontSize = 32,
                                 VNormalBackground = new SolidColorBrush(0xFF000000),
                                 VNormalBorderBrush = new SolidColorBrush(0xFF9DFDFF),
@@ -465,7 +465,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                                 HorizontalAlignment = HorizontalAlignment.Left,
                                 VerticalAlignment = VerticalAlignment.Bottom,
                                 VBorderThickness = new Thickness(2, 2, 2, 2),
-                                VCornerRadius = new CornerRadius(50 * 2),
+                                VCornerRadius = new CornerRadius(100),
                                 VFontSize = 32,
                                 VNormalBackground = new SolidColorBrush(0xFF000000),
                                 VNormalBorderBrush = new SolidColorBrush(0xFF9DFDFF),
@@ -509,7 +509,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                                     .Property(DialogHost.OpenDialogCommandProperty, PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor)
                                     .Build()),
                                 VBorderThickness = new Thickness(2, 2, 2, 2),
-                                VCornerRadius = new CornerRadius(50 * 2),
+                                VCornerRadius = new CornerRadius(100),
                                 VFontSize = 32,
                                 VFontWeight = FontWeight.SemiBold,
                                 VTextMargin = new Thickness(0, -5, 0, 0),
@@ -530,7 +530,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                                 Width = 172,
                                 Height = 72,
                                 [!Button.CommandProperty] = new Binding("ComandoCalibrarFluxo"),
-                                VCornerRadius = new CornerRadius(50 * 2),
+                                VCornerRadius = new CornerRadius(100),
                                 VFontSize = 32,
                                 VFontWeight = FontWeight.SemiBold,
                                 VNormalBackground = new SolidColorBrush(0xFF5DE4FF),
@@ -550,7 +550,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                         VerticalAlignment = VerticalAlignment.Center,
                         [Grid.RowProperty] = 0,
                         [Grid.RowSpanProperty] = 2,
-                        Background = new SolidColorBrush(16777215),
+                        Background = new SolidColorBrush(Colors.Transparent),
                         DialogContentTemplate = (DataTemplate)Resources["PopUpCalibracao"]!,
                         ZIndex = 1
                     }),
@@ -561,7 +561,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                         VerticalAlignment = VerticalAlignment.Center,
                         [Grid.RowProperty] = 0,
                         [Grid.RowSpanProperty] = 2,
-                        Background = new SolidColorBrush(16777215),
+                        Background = new SolidColorBrush(Colors.Transparent),
                         DialogContentTemplate = (DataTemplate)Resources["PopUpRestaurar"]!,
                         ZIndex = 1
                     }),
@@ -570,17 +570,17 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
                         Name = "PopUpObter",
                         [Grid.RowProperty] = 0,
                         [Grid.RowSpanProperty] = 2,
-                        Background = new SolidColorBrush(16777215),
+                        Background = new SolidColorBrush(Colors.Transparent),
                         DialogContentTemplate = (DataTemplate)Resources["PopUpObter"]!,
                         ZIndex = 1
                     }),
-                    (popUpPerguntaSeVoltarSemSalvar = new DialogHost
+                    (popupPerguntarSeVoltarSemSalvar = new DialogHost
                     {
                         [Grid.RowProperty] = 0,
                         [Grid.RowSpanProperty] = 2,
                         HorizontalAlignment = HorizontalAlignment.Center,
                         VerticalAlignment = VerticalAlignment.Center,
-                        Background = new SolidColorBrush(16777215),
+                        Background = new SolidColorBrush(Colors.Transparent),
                         DialogContentTemplate = (DataTemplate)Resources["PopupPerguntarSeVoltarSemSalvar"]!,
                         ZIndex = 1,
                         Name = "PopupPerguntarSeVoltarSemSalvar"
@@ -595,7 +595,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
         nameScope.Register("PopUpCalibracao", popUpCalibracao);
         nameScope.Register("PopUpRestaurar", popUpRestaurar);
         nameScope.Register("PopUpObter", popUpObter);
-        nameScope.Register("PopupPerguntarSeVoltarSemSalvar", popUpPerguntaSeVoltarSemSalvar);
+        nameScope.Register("PopupPerguntarSeVoltarSemSalvar", popupPerguntarSeVoltarSemSalvar);
         NameScope.SetNameScope(this, nameScope);
         nameScope.Complete();
         InitializeComponent(loadXaml: false);

@@ -7,14 +7,14 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao
 {
     public partial class ApresentacaoConfiguracaoControladorFluxo : global::Solribex.Apresentacao.Avalonia.Preview.UserControl<global::Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.ModeloApresentacaoConfiguracaoControladorFluxo, global::Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador.IdentidadeTipoControladorPulverizacao, global::Solribex.Void>
     {
-        partial class XamlClosure_2
+        partial class ConstrutoresPopup
         {
             /// <summary>
             /// Builds the unsaved-changes confirmation tree: a centred Grid holding a dimmed
             /// full-screen backdrop and a dialog card with a title, a message and two buttons.
             /// Returns the Grid after every node has been pushed, filled and popped.
             /// </summary>
-            public static object Build_7(IServiceProvider P_0)
+            public static object CriarConteudoPopupPerguntarSeVoltarSemSalvar(IServiceProvider P_0)
             {
                 var P_1 = CreateContext(P_0);
                 var node = P_1;

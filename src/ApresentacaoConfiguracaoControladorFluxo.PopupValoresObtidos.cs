@@ -106,7 +106,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxo
 
     // The scope is taken from this control rather than from the template content, because the
     // generated controls are not part of the scope that holds the named dialog.
-    var escopo = Avalonia.Controls.NameScope.GetNameScope(this);
+    var escopo = NameScope.GetNameScope(this);
     // The command binding looks up an element named "PopUpObter" in this control's name scope, so
     // that element must be registered there and must expose CloseDialogCommand; otherwise the
     // button has no command and does nothing.

@@ -89,7 +89,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
             AvaloniaXamlLoader.Load(this);
         }
 
-        var nameScope = ((ILogical) this).FindNameScope();
+        var nameScope = this.FindNameScope();
         BtnCalibrar = nameScope?.Find<Solribex.Apresentacao.Avalonia.Buttons.VButton>("BtnCalibrar");
             PopUpCalibracao = nameScope?.Find<Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp.DialogHost>("PopUpCalibracao");
             PopUpRestaurar = nameScope?.Find<Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp.DialogHost>("PopUpRestaurar");

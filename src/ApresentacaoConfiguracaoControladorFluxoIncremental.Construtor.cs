@@ -14,12 +14,12 @@ public partial class ApresentacaoConfiguracaoControladorFluxoIncremental
         Void>
 {
     /// <summary>
-    /// Parameterless constructor that builds the control from its markup. The model, controller
+    /// Parameterless constructor; the whole screen is built in code. The model, controller
     /// type identity and Void type arguments are set by the generic base class.
     /// </summary>
     public ApresentacaoConfiguracaoControladorFluxoIncremental()
     {
-        // Loads the paired axaml markup. Without this call the control shows no content and its
+        // Builds the layout and the dialogs. Without this call the control shows no content and its
         // named elements stay unset.
         this.InitializeComponent();
     }

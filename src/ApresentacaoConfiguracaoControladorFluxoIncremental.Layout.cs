@@ -47,14 +47,14 @@ public partial class ApresentacaoConfiguracaoControladorFluxoIncremental
     private unsafe void InitializeComponent()
     {
         var nameScope = new NameScope();
-        Resources.Add("IconEltronica", CriarIcone());
+        Resources.Add("IconEltronica", CriarIconeProcessador());
 
         PopUpCalibracao = CriarDialogo("PopUpCalibracao", CriarTemplatePopUpSucesso());
         PopUpRestaurar = CriarDialogo("PopUpRestaurar", new DataTemplate
         {
-            // Build_5 registra o botão Sim: a fábrica dá a ele um escopo filho do da tela, onde PopUpRestaurar é achado.
+            // CriarConteudoPopupRestaurar registra o botão Sim: a fábrica dá a ele um escopo filho do da tela, onde PopUpRestaurar é achado.
             Content = XamlIlRuntimeHelpers.DeferredTransformationFactoryV3<Control>(
-                (IntPtr)(delegate*<IServiceProvider, object>)&XamlClosure_3.Build_5,
+                (IntPtr)(delegate*<IServiceProvider, object>)&ConstrutoresPopup.CriarConteudoPopupRestaurar,
                 new ContextoXamlIl<ApresentacaoConfiguracaoControladorFluxoIncremental>(null, this, nameScope)),
         });
         PopUpObter = CriarDialogo("PopUpObter", CriarTemplateValoresObtidos());

@@ -66,7 +66,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxoIncremental : UserC
         {
             FontSize = 38,
             FontWeight = FontWeight.SemiBold,
-            Foreground = new ImmutableSolidColorBrush(0xFFFFFFFF),
+            Foreground = CorBranca,
             HorizontalAlignment = HorizontalAlignment.Center,
             Margin = new Thickness(0, 24, 0, 24),
             Text = StringsLiquido.Atencao
@@ -76,7 +76,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxoIncremental : UserC
         {
             FontSize = 36,
             FontWeight = FontWeight.Normal,
-            Foreground = new ImmutableSolidColorBrush(0xFFFFFFFF),
+            Foreground = CorBranca,
             HorizontalAlignment = HorizontalAlignment.Center,
             Text = StringsLiquido.ConfiguracaoOperacaoPopUpNaoSalvar
         });
@@ -97,9 +97,9 @@ public partial class ApresentacaoConfiguracaoControladorFluxoIncremental : UserC
             Margin = new Thickness(0, 0, 32, 0),
             VCornerRadius = new CornerRadius(8),
             VNormalBackground = new ImmutableSolidColorBrush(0xFFEFEFEF),
-            VNormalForeground = new ImmutableSolidColorBrush(0xFF000000),
-            VPressedBackground = new ImmutableSolidColorBrush(0xFF43B6DB),
-            VPressedForeground = new ImmutableSolidColorBrush(0xFF000000),
+            VNormalForeground = CorPreta,
+            VPressedBackground = CorCianoEscuro,
+            VPressedForeground = CorPreta,
             VText = StringsLiquido.ConfigControlFluxoIncrementalPopupNao,
             VTextHorizontalAlignment = HorizontalAlignment.Center,
             VTextVerticalAlignment = VerticalAlignment.Center,
@@ -117,10 +117,10 @@ public partial class ApresentacaoConfiguracaoControladorFluxoIncremental : UserC
             FontWeight = FontWeight.SemiBold,
             Height = 70,
             VCornerRadius = new CornerRadius(8),
-            VNormalBackground = new ImmutableSolidColorBrush(0xFF5DE4FF),
-            VNormalForeground = new ImmutableSolidColorBrush(0xFF000000),
-            VPressedBackground = new ImmutableSolidColorBrush(0xFF43B6DB),
-            VPressedForeground = new ImmutableSolidColorBrush(0xFF000000),
+            VNormalBackground = CorCiano,
+            VNormalForeground = CorPreta,
+            VPressedBackground = CorCianoEscuro,
+            VPressedForeground = CorPreta,
             VText = StringsLiquido.Salvar,
             VTextHorizontalAlignment = HorizontalAlignment.Center,
             VTextVerticalAlignment = VerticalAlignment.Center,

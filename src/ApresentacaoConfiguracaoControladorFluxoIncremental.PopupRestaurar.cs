@@ -18,14 +18,14 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao
 {
     public partial class ApresentacaoConfiguracaoControladorFluxoIncremental
     {
-        private partial class XamlClosure_3
+        private partial class ConstrutoresPopup
         {
             /// <summary>
             /// Builds the visual tree of the restore confirmation pop-up. It is called with a
             /// service provider that supplies the root object and the name scope the pop-up belongs
             /// to.
             /// </summary>
-            public static object Build_5(IServiceProvider service)
+            public static object CriarConteudoPopupRestaurar(IServiceProvider service)
             {
                 // The cast assumes the root is this screen. The Yes handler below is taken from
                 // it.
@@ -83,7 +83,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao
                 title.HorizontalAlignment = HorizontalAlignment.Center;
                 title.FontSize = 48d;
                 title.FontWeight = FontWeight.Bold;
-                title.Foreground = new ImmutableSolidColorBrush(uint.MaxValue);
+                title.Foreground = CorBranca;
                 // The title is composed from the localized text, a space and an exclamation mark.
                 title.Inlines!.Add(new Run { Text = StringsLiquido.ConfigControlFluxoIncrementalPopupAtencao });
                 title.Inlines.Add(" ");
@@ -95,7 +95,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao
                 message.HorizontalAlignment = HorizontalAlignment.Center;
                 message.FontSize = 36d;
                 message.FontWeight = FontWeight.Normal;
-                message.Foreground = new ImmutableSolidColorBrush(uint.MaxValue);
+                message.Foreground = CorBranca;
                 message.Text = StringsLiquido.ConfigControlFluxoIncrementalPopupRestaurar;
 
                 var buttons = new StackPanel();
@@ -117,9 +117,9 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao
                 btnNao.VCornerRadius = new CornerRadius(8d, 8d, 8d, 8d);
                 btnNao.VFontSize = 34d;
                 btnNao.VNormalBackground = new ImmutableSolidColorBrush(4293914607u);
-                btnNao.VNormalForeground = new ImmutableSolidColorBrush(4278190080u);
+                btnNao.VNormalForeground = CorPreta;
                 btnNao.VPressedBackground = new ImmutableSolidColorBrush(4293914607u);
-                btnNao.VPressedForeground = new ImmutableSolidColorBrush(4278190080u);
+                btnNao.VPressedForeground = CorPreta;
                 btnNao.VText = StringsLiquido.ConfigControlFluxoIncrementalPopupNao;
                 btnNao.VTextHorizontalAlignment = HorizontalAlignment.Center;
                 btnNao.VTextVerticalAlignment = VerticalAlignment.Center;
@@ -141,13 +141,13 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao
                 // bound below closes the dialog. With handledEventsToo set to false, a tap already
                 // marked handled does not reach the handler, so the dialog could close without
                 // restoring.
-                btnRestaurar.AddHandler(InputElement.TappedEvent, new EventHandler<TappedEventArgs>(rootObject.ComandoRestaurar_Tapped), RoutingStrategies.Direct | RoutingStrategies.Bubble, false);
+                btnRestaurar.AddHandler(InputElement.TappedEvent, rootObject.ComandoRestaurar_Tapped, RoutingStrategies.Direct | RoutingStrategies.Bubble, false);
                 btnRestaurar.Bind(Button.CommandProperty, CloseDialogBinding());
                 btnRestaurar.VFontSize = 34d;
-                btnRestaurar.VNormalBackground = new ImmutableSolidColorBrush(4284343551u);
-                btnRestaurar.VNormalForeground = new ImmutableSolidColorBrush(4278190080u);
-                btnRestaurar.VPressedBackground = new ImmutableSolidColorBrush(4282627803u);
-                btnRestaurar.VPressedForeground = new ImmutableSolidColorBrush(4278190080u);
+                btnRestaurar.VNormalBackground = CorCiano;
+                btnRestaurar.VNormalForeground = CorPreta;
+                btnRestaurar.VPressedBackground = CorCianoEscuro;
+                btnRestaurar.VPressedForeground = CorPreta;
                 btnRestaurar.VText = StringsLiquido.ConfigControlFluxoIncrementalPopupSim;
                 btnRestaurar.VTextHorizontalAlignment = HorizontalAlignment.Center;
                 btnRestaurar.VTextVerticalAlignment = VerticalAlignment.Center;

@@ -50,7 +50,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxoIncremental : globa
         {
             FontSize            = 38,
             FontWeight          = FontWeight.SemiBold,
-            Foreground          = new ImmutableSolidColorBrush(0xFFFFFFFF),
+            Foreground          = CorBranca,
             HorizontalAlignment = HorizontalAlignment.Center,
             Margin              = new Thickness(0, 24, 0, 24),
             Text                = StringsLiquido.Atencao,
@@ -60,7 +60,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxoIncremental : globa
         {
             FontSize            = 36,
             FontWeight          = FontWeight.Normal,
-            Foreground          = new ImmutableSolidColorBrush(0xFFFFFFFF),
+            Foreground          = CorBranca,
             HorizontalAlignment = HorizontalAlignment.Center,
             Text                = "Valores obtidos com sucesso!",
         });
@@ -73,10 +73,10 @@ public partial class ApresentacaoConfiguracaoControladorFluxoIncremental : globa
             FontWeight               = FontWeight.SemiBold,
             VCornerRadius            = new CornerRadius(8),
             Margin                   = new Thickness(0, 32, 0, 0),
-            VNormalBackground        = new ImmutableSolidColorBrush(0xFF5DE4FF),
-            VNormalForeground        = new ImmutableSolidColorBrush(0xFF000000),
-            VPressedBackground       = new ImmutableSolidColorBrush(0xFF43B6DB),
-            VPressedForeground       = new ImmutableSolidColorBrush(0xFF000000),
+            VNormalBackground        = CorCiano,
+            VNormalForeground        = CorPreta,
+            VPressedBackground       = CorCianoEscuro,
+            VPressedForeground       = CorPreta,
             VText                    = StringsLiquido.ConfigControlFluxoIncrementalPopupFechar,
             VTextHorizontalAlignment = HorizontalAlignment.Center,
             VTextVerticalAlignment   = VerticalAlignment.Center,

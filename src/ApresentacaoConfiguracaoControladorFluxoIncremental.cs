@@ -87,13 +87,13 @@ public partial class ApresentacaoConfiguracaoControladorFluxoIncremental : UserC
         {
             PopupPerguntarSeVoltarSemSalvar.OpenDialogCommand.Execute(null);
         }
-        else ((ModeloApresentacaoBase<IdentidadeTipoControladorPulverizacao>)ModeloApresentacao).ComandoVoltar.Execute(null);
+        else ModeloApresentacao.ComandoVoltar.Execute(null);
     }
 
     /// <summary>
-    /// The cast selects the base class's ComandoVoltar, which navigates back without saving.
+    /// Leaving without saving goes straight back.
     /// </summary>
-    private void PopUpSairSemSalvar(object sender, TappedEventArgs e) => ((ModeloApresentacaoBase<IdentidadeTipoControladorPulverizacao>)ModeloApresentacao).ComandoVoltar.Execute(null);
+    private void PopUpSairSemSalvar(object sender, TappedEventArgs e) => ModeloApresentacao.ComandoVoltar.Execute(null);
 
     /// <summary>
     /// Saving before leaving only runs the flow calibration command; navigation back is not

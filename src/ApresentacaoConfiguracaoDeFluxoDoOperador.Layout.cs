@@ -21,11 +21,11 @@ using Solribex.Apresentacao.Avalonia.Layout;
 using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
 using Solribex.Apresentacao.Avalonia.Preview;
 using Avalonia.Controls.Templates;
-using ModeloApresentacao = Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.ModeloApresentacaoConfiguracaoDeFluxoDoOperador;
-using OperadorPulverizacao = Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador.IdentidadeTipoControladorPulverizacao;
+using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
+using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador;
 using StringsLiquido = Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.StringsLiquido;
 
-public partial class ApresentacaoConfiguracaoDeFluxoDoOperador : UserControl<ModeloApresentacao, OperadorPulverizacao, Void>
+public partial class ApresentacaoConfiguracaoDeFluxoDoOperador : UserControl<ModeloApresentacaoConfiguracaoDeFluxoDoOperador, IdentidadeTipoControladorPulverizacao, Void>
 {
     /// <summary>
     /// Builds the whole tree in code. Styles are added before any control so the class names used
@@ -136,7 +136,7 @@ public partial class ApresentacaoConfiguracaoDeFluxoDoOperador : UserControl<Mod
             VNormalBackground = new ImmutableSolidColorBrush(0x00FFFFFF),
             VNormalBorderBrush = new ImmutableSolidColorBrush(0xFF9DFDFF),
             VNormalForeground = new ImmutableSolidColorBrush(0xFF9DFDFF),
-            VPressedBackground = new ImmutableSolidColorBrush(0xFF43B6DB),
+            VPressedBackground = new ImmutableSolidColorBrush(corCianoEscuro),
             VPressedForeground = new ImmutableSolidColorBrush(0xFF000000),
             VText = StringsLiquido.Voltar,
             VTextHorizontalAlignment = HorizontalAlignment.Center,
@@ -162,9 +162,9 @@ public partial class ApresentacaoConfiguracaoDeFluxoDoOperador : UserControl<Mod
             VCornerRadius = new CornerRadius(100),
             VFontSize = 32,
             VFontWeight = FontWeight.SemiBold,
-            VNormalBackground = new ImmutableSolidColorBrush(0xFF5DE4FF),
+            VNormalBackground = new ImmutableSolidColorBrush(corCiano),
             VNormalForeground = new ImmutableSolidColorBrush(0xFF000000),
-            VPressedBackground = new ImmutableSolidColorBrush(0xFF43B6DB),
+            VPressedBackground = new ImmutableSolidColorBrush(corCianoEscuro),
             VPressedForeground = new ImmutableSolidColorBrush(0xFF000000),
             VText = StringsLiquido.Salvar,
             VTextHorizontalAlignment = HorizontalAlignment.Center,
@@ -291,7 +291,7 @@ public partial class ApresentacaoConfiguracaoDeFluxoDoOperador : UserControl<Mod
     /// Called once per box type, because a selector matches a single control type while the setters
     /// must stay identical.
     /// </summary>
-    private static Style CriarEstiloTextBoxNumerico(System.Func<Selector?, Selector> seletor, Color corBranco)
+    private static Style CriarEstiloTextBoxNumerico(Func<Selector?, Selector> seletor, Color corBranco)
     {
         return new Style(seletor)
         {

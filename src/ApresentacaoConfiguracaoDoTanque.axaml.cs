@@ -22,5 +22,5 @@ public partial class ApresentacaoConfiguracaoDoTanque : UserControl<ModeloAprese
     /// Closing the success popup also runs the base model's Back command, so the page returns after
     /// saving.
     /// </summary>
-    private void PopupSalvarFechar_OnClick(object? sender, RoutedEventArgs e) { ((ModeloApresentacaoBase<IdentidadeTipoControladorPulverizacao>)ModeloApresentacao).ComandoVoltar.Execute(null); }
+    private void PopupSalvarFechar_OnClick(object? sender, RoutedEventArgs e) { ModeloApresentacao.ComandoVoltar.Execute(null); }
 }

@@ -31,7 +31,7 @@ public partial class ApresentacaoTesteCalibracao
     }
 
     /// <summary>
-    /// Gives the four dialogs of the markup their contents, built by the closures. They see this
+    /// Gives the four dialogs of the markup their contents, built by ConstrutoresPopup. They see this
     /// screen as root and parent (handlers, resources) and its name scope, where they find their
     /// dialog by name; the deferred contents register their buttons in a child scope of their own.
     /// </summary>
@@ -42,14 +42,14 @@ public partial class ApresentacaoTesteCalibracao
 
         IniciarTestePopup.DialogContentTemplate = new DataTemplate
         {
-            Content = XamlIlRuntimeHelpers.DeferredTransformationFactoryV3<Control>((nint)(delegate*<IServiceProvider, object>)&XamlClosure_9.Build_6, contexto)
+            Content = XamlIlRuntimeHelpers.DeferredTransformationFactoryV3<Control>((nint)(delegate*<IServiceProvider, object>)&ConstrutoresPopup.CriarConteudoPopupIniciarTeste, contexto)
         };
         ValorDiferentePopUp.DialogContentTemplate = new DataTemplate
         {
-            Content = XamlIlRuntimeHelpers.DeferredTransformationFactoryV3<Control>((nint)(delegate*<IServiceProvider, object>)&XamlClosure_9.Build_10, contexto)
+            Content = XamlIlRuntimeHelpers.DeferredTransformationFactoryV3<Control>((nint)(delegate*<IServiceProvider, object>)&ConstrutoresPopup.CriarConteudoPopupValorDiferente, contexto)
         };
-        LimparPopUp.DialogContentTemplate = (IDataTemplate)XamlClosure_9.Build_11(contexto);
-        ValorNegativoOuNuloPopUp.DialogContentTemplate = (IDataTemplate)XamlClosure_9.Build_13(contexto);
+        LimparPopUp.DialogContentTemplate = (IDataTemplate)ConstrutoresPopup.CriarTemplatePopupLimpar(contexto);
+        ValorNegativoOuNuloPopUp.DialogContentTemplate = (IDataTemplate)ConstrutoresPopup.CriarTemplatePopupValorNegativoOuNulo(contexto);
     }
 
     private static object CriarConteudoModeloItem(IServiceProvider servicos) => TemplateContent.Load(modeloDrone!.Content)!;
@@ -60,7 +60,7 @@ public partial class ApresentacaoTesteCalibracao
             : ContextoXamlIl<T>(anterior, raiz, escopo);
     }
 
-    private partial class XamlClosure_9
+    private partial class ConstrutoresPopup
     {
         private static XamlIlContext.Context<ApresentacaoTesteCalibracao> CreateContext(IServiceProvider servicos) => new(servicos);
     }

@@ -13,9 +13,9 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao
 {
     public partial class ApresentacaoTesteCalibracao : UserControl
     {
-        private partial class XamlClosure_9
+        private partial class ConstrutoresPopup
         {
-            public static object Build_6(IServiceProvider servicos)
+            public static object CriarConteudoPopupIniciarTeste(IServiceProvider servicos)
             {
                 var raiz = (ApresentacaoTesteCalibracao)((IRootObjectProvider)servicos.GetService(typeof(IRootObjectProvider))).RootObject;
                 var escopoNomes = (INameScope)servicos.GetService(typeof(INameScope));

@@ -6,14 +6,14 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao {
     public partial class ApresentacaoTesteCalibracao :
         global::Avalonia.Controls.UserControl
     {
-        private partial class XamlClosure_9
+        private partial class ConstrutoresPopup
         {
             /// <summary>
             /// Builds the pop-up's DataTemplate. Content is a deferred factory pointing at
-            /// Build_12, so the visual tree is not created here; a fresh tree comes from Build_12
+            /// CriarConteudoPopupLimpar, so the visual tree is not created here; a fresh tree comes from CriarConteudoPopupLimpar
             /// each time the template is instantiated.
             /// </summary>
-            public static unsafe object Build_11(global::System.IServiceProvider param)
+            public static unsafe object CriarTemplatePopupLimpar(global::System.IServiceProvider param)
             {
                 var __context = CreateContext(param);
                 var __meta0 = new global::Avalonia.Markup.Xaml.Templates.DataTemplate();
@@ -22,7 +22,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao {
                 // caller.
                 __context.PushParent(__meta0);
                 __meta0.Content = 
-                    global::Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV3<Avalonia.Controls.Control>((nint)(delegate* < global::System.IServiceProvider, global::System.Object > )&Build_12, __context);
+                    global::Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV3<Avalonia.Controls.Control>((nint)(delegate* < global::System.IServiceProvider, global::System.Object > )&CriarConteudoPopupLimpar, __context);
                 __context.PopParent();
                 return __meta0;
             }
@@ -31,7 +31,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao {
             /// stays on the parent stack until the final PopParent, so bindings and name lookups
             /// made in between resolve against this tree.
             /// </summary>
-            public static object Build_12(global::System.IServiceProvider param)
+            public static object CriarConteudoPopupLimpar(global::System.IServiceProvider param)
             {
                 var __context = CreateContext(param);
                 var __meta1 = new global::Avalonia.Controls.Grid
@@ -115,10 +115,10 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao {
                     VTextVerticalAlignment = global::Avalonia.Layout.VerticalAlignment.Center,
                     Width = 350.0,
                 };
-                // Clean has no command; its tap goes to VButton_TappedLipar on the root object,
+                // Clean has no command; its tap goes to Limpar_Tapped on the root object,
                 // the screen that owns this template. Direct plus Bubble lets the handler see taps
                 // raised on the button itself and those bubbling up from its content.
-                botaoLimpar.AddHandler(global::Avalonia.Input.InputElement.TappedEvent, new EventHandler<global::Avalonia.Input.TappedEventArgs>(__context.RootObject.VButton_TappedLipar), global::Avalonia.Interactivity.RoutingStrategies.Direct | global::Avalonia.Interactivity.RoutingStrategies.Bubble);
+                botaoLimpar.AddHandler(global::Avalonia.Input.InputElement.TappedEvent, new EventHandler<global::Avalonia.Input.TappedEventArgs>(__context.RootObject.Limpar_Tapped), global::Avalonia.Interactivity.RoutingStrategies.Direct | global::Avalonia.Interactivity.RoutingStrategies.Bubble);
 
                 // Children are added in draw order: the dimmed, blurred backdrop first, then the
                 // card, so the card renders on top. Swapping the two would hide the card behind

@@ -18,19 +18,19 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao
 {
     public partial class ApresentacaoTesteCalibracao : UserControl
     {
-        private partial class XamlClosure_9
+        private partial class ConstrutoresPopup
         {
             /// <summary>
             /// Builds the dialog's content tree and returns it as the root control. The fixed pixel
             /// sizes target a 1280 by 800 screen.
             /// </summary>
-            public static object Build_10(IServiceProvider e)
+            public static object CriarConteudoPopupValorDiferente(IServiceProvider servicos)
             {
                 // Gets the ApresentacaoTesteCalibracao instance that owns this markup. The save
                 // button's tap handler is attached to that instance, so this cast must match the
                 // declaring class.
-                var raiz = (ApresentacaoTesteCalibracao)((IRootObjectProvider)e.GetService(typeof(IRootObjectProvider))).RootObject;
-                var escopo = (INameScope)e.GetService(typeof(INameScope))!;
+                var raiz = (ApresentacaoTesteCalibracao)((IRootObjectProvider)servicos.GetService(typeof(IRootObjectProvider))).RootObject;
+                var escopo = (INameScope)servicos.GetService(typeof(INameScope))!;
 
                 // The 32 right margin is the only gap between the two buttons. 350 + 32 + 350 =
                 // 732 wide, which fits inside the 860 wide card.
@@ -79,10 +79,10 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao
                     .ElementName(escopo, "ValorDiferentePopUp")
                     .Property(DialogHost.CloseDialogCommandProperty, global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor)
                     .Build()));
-                // Only save gets this handler, so only save runs the owner's VButton_Tapped;
+                // Only save gets this handler, so only save runs the owner's SalvarComDiferenca_Tapped;
                 // cancel only closes. Direct | Bubble lets the handler fire both for taps raised
                 // on the button itself and for taps bubbling up from its inner parts.
-                botaoSalvar.AddHandler(InputElement.TappedEvent, raiz.VButton_Tapped, RoutingStrategies.Direct | RoutingStrategies.Bubble);
+                botaoSalvar.AddHandler(InputElement.TappedEvent, raiz.SalvarComDiferenca_Tapped, RoutingStrategies.Direct | RoutingStrategies.Bubble);
 
                 // The grid has a single 1280 by 800 cell, so both Borders overlap in it. Children
                 // draw in order, so the blurred backdrop must stay first and the message card

@@ -15,22 +15,22 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao;
 
 partial class ApresentacaoTesteCalibracao : UserControl
 {
-    private partial class XamlClosure_9
+    private partial class ConstrutoresPopup
     {
         /// <summary>
         /// Each time the template is applied, a new control tree is built with its own NameScope,
         /// so names inside one instance never clash with another.
         /// </summary>
-        public static object Build_13(IServiceProvider param)
+        public static object CriarTemplatePopupValorNegativoOuNulo(IServiceProvider param)
         {
             return new DataTemplate
             {
                 Content = new Func<IServiceProvider, object>(_ =>
-                    new TemplateResult<Control>((Control)Build_14(param), new NameScope()))
+                    new TemplateResult<Control>((Control)CriarConteudoPopupValorNegativoOuNulo(param), new NameScope()))
             };
         }
 
-        public static object Build_14(IServiceProvider param)
+        public static object CriarConteudoPopupValorNegativoOuNulo(IServiceProvider param)
         {
             var nameScope = param?.GetService(typeof(INameScope)) as INameScope;
 

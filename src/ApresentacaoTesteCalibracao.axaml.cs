@@ -45,14 +45,14 @@ public partial class ApresentacaoTesteCalibracao : UserControl
         base.OnUnloaded(e);
     }
 
-    private void VButton_Tapped(object? sender, TappedEventArgs e)
+    private void SalvarComDiferenca_Tapped(object? sender, TappedEventArgs e)
     {
         // Marks the save as accepted despite a differing value before saving; the flag stays set
         // afterwards, since nothing here clears it.
         ModeloApresentacao.SalvarComDiferenca = true;
         ModeloApresentacao.ComandoSalvar.Execute(null);
     }
-    private void VButton_TappedLipar(object? sender, TappedEventArgs e)
+    private void Limpar_Tapped(object? sender, TappedEventArgs e)
     {
         // Clears the result before closing the confirmation dialog, so the dialog never closes
         // with the result still in place.

@@ -7,10 +7,10 @@ using Avalonia.Markup.Xaml.XamlIl.Runtime;
 namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao;
 
 /// <summary>
-/// The service provider that the code-built XAML closures hand to markup extensions and bindings: the
+/// The service provider that the code-built XAML builders hand to markup extensions and bindings: the
 /// root object, the object being built, the parent stack that markup extensions search, the target
-/// property of the extension being provided and the name scope the closure registers and looks up
-/// names in. Every class with closures derives its nested <c>XamlIlContext.Context&lt;T&gt;</c> from it.
+/// property of the extension being provided and the name scope the builder registers and looks up
+/// names in. Classes with such builders derive their nested <c>XamlIlContext.Context&lt;T&gt;</c> from it.
 /// </summary>
 public class ContextoXamlIl<T> : IServiceProvider, ITypeDescriptorContext, IRootObjectProvider,
     IAvaloniaXamlIlParentStackProvider, IProvideValueTarget, IUriContext
@@ -45,7 +45,7 @@ public class ContextoXamlIl<T> : IServiceProvider, ITypeDescriptorContext, IRoot
     public void PopParent() => _pilha.RemoveAt(_pilha.Count - 1);
 
     /// <summary>
-    /// Innermost first: this closure's stack, then the parents of the provider it came from, then
+    /// Innermost first: this builder's stack, then the parents of the provider it came from, then
     /// the application, whose styles hold the resources a template built without a provider needs.
     /// </summary>
     public IEnumerable<object> Parents
