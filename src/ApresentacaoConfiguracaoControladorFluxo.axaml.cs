@@ -12,15 +12,10 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao;
 
 public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<ModeloApresentacaoConfiguracaoControladorFluxo, IdentidadeTipoControladorPulverizacao, Void>
 {
-    [global::System.CodeDom.Compiler.GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "12.1.1.0")]
     internal global::Solribex.Apresentacao.Avalonia.Buttons.VButton BtnCalibrar;
-    [global::System.CodeDom.Compiler.GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "12.1.1.0")]
     internal global::Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp.DialogHost PopUpCalibracao;
-    [global::System.CodeDom.Compiler.GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "12.1.1.0")]
     internal global::Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp.DialogHost PopUpRestaurar;
-    [global::System.CodeDom.Compiler.GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "12.1.1.0")]
     internal global::Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp.DialogHost PopUpObter;
-    [global::System.CodeDom.Compiler.GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "12.1.1.0")]
     internal global::Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp.DialogHost PopupPerguntarSeVoltarSemSalvar;
 
     public ApresentacaoConfiguracaoControladorFluxo()
@@ -80,8 +75,6 @@ public partial class ApresentacaoConfiguracaoControladorFluxo : UserControl<Mode
     /// <summary>
     /// If no name scope is found, every named field stays null.
     /// </summary>
-    [global::System.CodeDom.Compiler.GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "12.1.1.0")]
-    [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
     public void InitializeComponent(bool loadXaml = true)
     {
         if (loadXaml)

@@ -13,13 +13,9 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao;
 
 public partial class ApresentacaoConfiguracaoDeFluxoDoOperadorAvancado : UserControl<ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado, IdentidadeTipoControladorPulverizacao, Void>
 {
-    [GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "12.1.1.0")]
     internal VCheckBoxWithText? CheckBoxConfigOperadorRetornoCalibrado;
-    [GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "12.1.1.0")]
     internal VCheckBoxWithText? CheckBoxInverterValvulaGeral;
-    [GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "12.1.1.0")]
     internal global::Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp.DialogHost? PopupPerguntarSeVoltarSemSalvar;
-    [GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "12.1.1.0")]
     internal global::Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp.DialogHost? PopupSalvoComSucesso;
 
     public ApresentacaoConfiguracaoDeFluxoDoOperadorAvancado()
@@ -33,8 +29,6 @@ public partial class ApresentacaoConfiguracaoDeFluxoDoOperadorAvancado : UserCon
         ModeloApresentacao.ShowPopupSalvoComSucesso = PopupSalvoComSucesso.OpenDialogCommand;
     }
 
-    [GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "12.1.1.0")]
-    [ExcludeFromCodeCoverage]
     public void InitializeComponent(bool loadXaml = true)
     {
         if (loadXaml)

@@ -4,7 +4,6 @@ using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
 using Solribex.Infraestrutura.Dependency;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao;
-using Solribex.Infraestrutura.Dependency;
 using Solribex.Mathematics.Model.Dimensions.Mass;
 using System;
 using Avalonia.Threading;

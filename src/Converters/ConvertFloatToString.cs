@@ -56,8 +56,7 @@ public class ConvertFloatToString : IValueConverter
             Estaticos.CultureInfoUsa,
             out var resultado))
         {
-            decimal numFormatado = Math.Round(resultado, 3);
-            return numFormatado;
+            return Math.Round(resultado, 3);
         }
 
         return 0f;

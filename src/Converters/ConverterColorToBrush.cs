@@ -9,10 +9,10 @@ public sealed class ConverterColorToBrush : IValueConverter
 {
     public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
-        if (value is Color systemColor)
+        if (value is Color cor)
         {
             // Channels are cast to byte, so values outside 0 to 255 wrap rather than clamp.
-            return new SolidColorBrush(Avalonia.Media.Color.FromArgb((byte)systemColor.Alpha, (byte)systemColor.Red, (byte)systemColor.Green, (byte)systemColor.Blue), 1);
+            return new SolidColorBrush(Avalonia.Media.Color.FromArgb((byte)cor.Alpha, (byte)cor.Red, (byte)cor.Green, (byte)cor.Blue), 1);
         }
 
         // Non-colour input shows magenta (#FF00FF) so an unbound or mistyped colour stands out.

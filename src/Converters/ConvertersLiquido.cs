@@ -95,7 +95,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
             items => items?.Take(3)
                 );
 
-        public static FuncValueConverter<int?, string> IntNullToStringConverter { get; } = new(num => num.HasValue ? num.Value.ToString(CultureInfo.InvariantCulture) : string.Empty ?? string.Empty);
+        public static FuncValueConverter<int?, string> IntNullToStringConverter { get; } = new(num => num.HasValue ? num.Value.ToString(CultureInfo.InvariantCulture) : string.Empty);
 
         /// <summary>
         /// Rounds to two decimals before formatting, so 3.14159 shows as "3.14"; invariant culture
@@ -116,7 +116,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
                 if (num.HasValue)
                     return $"{((num.Value * 1000) / 10000).ToString("F2", CultureInfo.InvariantCulture)} ha/h";
                 else
-                    return $"{0} ha/h";
+                    return "0 ha/h";
             });
         public static FuncValueConverter<byte?, string> ByteToStringConverter { get; } = new(static num => num.HasValue ? $"{num}" : "0");
         public static FuncValueConverter<float?, bool> FloatToBoolConverter { get; } = new(
@@ -135,7 +135,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
                 if (num is not null)
                     return $"{((num.Value.Value * 1000) / 10000).ToString("F2", CultureInfo.InvariantCulture)} ha";
                 else
-                    return $"{0} ha";
+                    return "0 ha";
             });
 
         public static FuncValueConverter<KilometrePerHour?, float?> KilometerPerHourToFloatConverter { get; } = new(
@@ -201,24 +201,24 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
             if (name == StringsLiquido.AlarmDefinitionsAltaPrioridade)
             {
                 var color = HexToColor("#FF575D");
-                return new SolidColorBrush(new Color(color.A, color.R, color.G, color.B), 1);
+                return new SolidColorBrush(color, 1);
             }
 
             if (name == StringsLiquido.AlarmDefinitionsMediaPrioridade)
             {
                 var color = HexToColor("#FFEDB2");
-                return new SolidColorBrush(new Color(color.A, color.R, color.G, color.B), 1);
+                return new SolidColorBrush(color, 1);
             }
 
             if (name == StringsLiquido.AlarmDefinitionsBaixaPrioridade)
             {
                 var color = HexToColor("#76FD9E");
-                return new SolidColorBrush(new Color(color.A, color.R, color.G, color.B), 1);
+                return new SolidColorBrush(color, 1);
             }
             if (name == StringsLiquido.AlarmDefinitionsInformativoPrioridade)
             {
                 Color color = HexToColor("#2573BB");
-                return new SolidColorBrush(new Color(color.A, color.R, color.G, color.B), 1);
+                return new SolidColorBrush(color, 1);
             }
 
             return Brushes.Transparent;
@@ -239,7 +239,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Co
             return name == StringsLiquido.AltaPrioridade ? Brushes.White : Brushes.Black;
         });
 
-        public static FuncValueConverter<object, bool?> ObjectIsNotNull { get; } = new(static corte => corte != null);
+        public static FuncValueConverter<object, bool?> ObjectIsNotNull { get; } = new(static valor => valor != null);
 
     }
 }
