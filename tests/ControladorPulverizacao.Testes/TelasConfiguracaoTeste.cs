@@ -29,6 +29,23 @@ public class TelasConfiguracaoTeste
     }
 
     [AvaloniaFact]
+    public void Controlador_posicional_voltar_sem_calibrar_pergunta_e_Nao_sai_sem_gravar()
+    {
+        var t = new TerminalTeste();
+        t.Abrir<ApresentacaoConfiguracaoControladorFluxo>();
+        var zonaMorta = t.Dispositivo.LerParametros(TipoControlador.Posicional).ZonaMorta;
+
+        t.Achar<TextBoxProperties>().Single(c => c.VTextWatermark == StringsLiquido.ConfigControlFluxoIncrementalDeadZoneErrorTh).Text = "3.5";
+        t.Tocar(t.Botao(StringsLiquido.ConfigControlFluxoIncrementalBtnVoltar));
+        Assert.True(t.Nomeado<DialogHost>("PopupPerguntarSeVoltarSemSalvar").IsOpen);
+
+        t.Tocar(t.Botao(StringsLiquido.ConfigControlFluxoIncrementalPopupNao));
+
+        Assert.Same(t.Terminal.Painel, t.Terminal.Tela.Content);
+        Assert.Equal(zonaMorta, t.Dispositivo.LerParametros(TipoControlador.Posicional).ZonaMorta);
+    }
+
+    [AvaloniaFact]
     public void Controlador_incremental_tocar_no_filtro_inverte_e_calibrar_o_envia()
     {
         var t = new TerminalTeste();
