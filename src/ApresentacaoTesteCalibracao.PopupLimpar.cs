@@ -15,16 +15,16 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao {
             /// </summary>
             public static unsafe object CriarTemplatePopupLimpar(global::System.IServiceProvider param)
             {
-                var __context = CreateContext(param);
-                var __meta0 = new global::Avalonia.Markup.Xaml.Templates.DataTemplate();
+                var contexto = CreateContext(param);
+                var modelo = new global::Avalonia.Markup.Xaml.Templates.DataTemplate();
                 // The template is pushed as parent while the deferred factory captures the
                 // context, and popped before returning so the parent stack stays balanced for the
                 // caller.
-                __context.PushParent(__meta0);
-                __meta0.Content = 
-                    global::Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV3<Avalonia.Controls.Control>((nint)(delegate* < global::System.IServiceProvider, global::System.Object > )&CriarConteudoPopupLimpar, __context);
-                __context.PopParent();
-                return __meta0;
+                contexto.PushParent(modelo);
+                modelo.Content = 
+                    global::Avalonia.Markup.Xaml.XamlIl.Runtime.XamlIlRuntimeHelpers.DeferredTransformationFactoryV3<Avalonia.Controls.Control>((nint)(delegate* < global::System.IServiceProvider, global::System.Object > )&CriarConteudoPopupLimpar, contexto);
+                contexto.PopParent();
+                return modelo;
             }
             /// <summary>
             /// Creates one instance of the pop-up content. The Grid is the intermediate root and
@@ -33,8 +33,8 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao {
             /// </summary>
             public static object CriarConteudoPopupLimpar(global::System.IServiceProvider param)
             {
-                var __context = CreateContext(param);
-                var __meta1 = new global::Avalonia.Controls.Grid
+                var contexto = CreateContext(param);
+                var grade = new global::Avalonia.Controls.Grid
                 {
                     ColumnDefinitions = new global::Avalonia.Controls.ColumnDefinitions
                     {
@@ -50,8 +50,8 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao {
                     },
                     VerticalAlignment = global::Avalonia.Layout.VerticalAlignment.Center,
                 };
-                __context.IntermediateRoot = __meta1;
-                __context.PushParent(__meta1);
+                contexto.IntermediateRoot = grade;
+                contexto.PushParent(grade);
 
                 // The buttons are created before the Border that holds them so the Cancel command
                 // binding can be set up first; they are attached to the tree only when the button
@@ -80,20 +80,20 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao {
                 // only while ProvideValue runs, so the binding extension knows which object and
                 // property it is resolving for. Both are cleared straight after, keeping later
                 // values from picking up this target.
-                __context.PushParent(botaoCancelar);
-                __context.ProvideTargetProperty = global::Avalonia.Controls.Button.CommandProperty;
+                contexto.PushParent(botaoCancelar);
+                contexto.ProvideTargetProperty = global::Avalonia.Controls.Button.CommandProperty;
                 // Binds Command to the CloseDialogCommand of the element named "LimparPopUp" in
                 // the current name scope, so Cancel closes the pop-up without going through the
                 // screen's handler. Renaming that element breaks the lookup.
                 var comandoFechar = new global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindingExtension(new global::Avalonia.Data.CompiledBindingPathBuilder()
-                        .ElementName(__context.AvaloniaNameScope, "LimparPopUp")
+                        .ElementName(contexto.AvaloniaNameScope, "LimparPopUp")
                         .Property(
-                            (global::Avalonia.Data.Core.IPropertyInfo)global::Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp.DialogHost.CloseDialogCommandProperty,
+                            global::Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp.DialogHost.CloseDialogCommandProperty,
                             global::Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings.PropertyInfoAccessorFactory.CreateAvaloniaPropertyAccessor)
                         .Build())
-                    .ProvideValue(__context);
-                __context.ProvideTargetProperty = null;
-                __context.PopParent();
+                    .ProvideValue(contexto);
+                contexto.ProvideTargetProperty = null;
+                contexto.PopParent();
                 botaoCancelar.Bind(global::Avalonia.Controls.Button.CommandProperty, comandoFechar);
 
                 var botaoLimpar = new global::Solribex.Apresentacao.Avalonia.Buttons.VButton
@@ -118,18 +118,18 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao {
                 // Clean has no command; its tap goes to Limpar_Tapped on the root object,
                 // the screen that owns this template. Direct plus Bubble lets the handler see taps
                 // raised on the button itself and those bubbling up from its content.
-                botaoLimpar.AddHandler(global::Avalonia.Input.InputElement.TappedEvent, new EventHandler<global::Avalonia.Input.TappedEventArgs>(__context.RootObject.Limpar_Tapped), global::Avalonia.Interactivity.RoutingStrategies.Direct | global::Avalonia.Interactivity.RoutingStrategies.Bubble);
+                botaoLimpar.AddHandler(global::Avalonia.Input.InputElement.TappedEvent, contexto.RootObject.Limpar_Tapped, global::Avalonia.Interactivity.RoutingStrategies.Direct | global::Avalonia.Interactivity.RoutingStrategies.Bubble);
 
                 // Children are added in draw order: the dimmed, blurred backdrop first, then the
                 // card, so the card renders on top. Swapping the two would hide the card behind
                 // the blur.
-                __meta1.Children.Add(
+                grade.Children.Add(
                     new global::Avalonia.Controls.Border
                     {
                         Background = 
                         new global::Avalonia.Media.Immutable.ImmutableSolidColorBrush(4279447105),
                         Effect = 
-                        (global::Avalonia.Media.IEffect)new global::Avalonia.Media.EffectConverter().ConvertFrom((global::System.ComponentModel.ITypeDescriptorContext)__context, global::System.Globalization.CultureInfo.InvariantCulture, "blur(30)"),
+                        (global::Avalonia.Media.IEffect)new global::Avalonia.Media.EffectConverter().ConvertFrom(contexto, global::System.Globalization.CultureInfo.InvariantCulture, "blur(30)"),
                         Height = 800.0,
                         Opacity = 0.8,
                         Width = 1280.0,
@@ -137,7 +137,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao {
                 // The card is 860 x 307 and stacks title, message and the button row vertically.
                 // The two 350-wide buttons plus Cancel's 32-pixel right margin take 732 of the 860
                 // width.
-                __meta1.Children.Add(
+                grade.Children.Add(
                     new global::Avalonia.Controls.Border
                     {
                         Background = 
@@ -193,8 +193,8 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao {
                     });
                 // Pops the Grid pushed after its creation, balancing the parent stack before the
                 // finished tree is returned.
-                __context.PopParent();
-                return __meta1;
+                contexto.PopParent();
+                return grade;
             }
         }
     }

@@ -31,4 +31,23 @@ public class TelasTesteCalibracaoTeste
 
         Assert.Equal((int)Math.Round(pulsos / 2.0), t.Dispositivo.LerParametros(TipoControlador.Posicional).TipoFluxoSelecionado.PulsosPorLitro);
     }
+
+    [AvaloniaFact]
+    public void Limpar_pergunta_e_zera_a_coleta_e_volta_ao_inicio_do_teste()
+    {
+        var t = new TerminalTeste();
+        t.Abrir<ApresentacaoTesteCalibracaoPosicional>();
+        t.Tocar(t.Botao(StringsLiquido.Iniciar));
+        t.Avancar(TimeSpan.FromSeconds(60));
+        t.Tocar(t.Botao(StringsLiquido.Parar));
+        var pulsos = t.Dispositivo.PulsosColetados.ToString();
+
+        t.Tocar(t.Botao(StringsLiquido.Limpar));
+        Assert.True(t.Nomeado<DialogHost>("LimparPopUp").IsOpen);
+        t.Tocar(t.Botao(StringsLiquido.Limpar));
+
+        Assert.False(t.Nomeado<DialogHost>("LimparPopUp").IsOpen);
+        Assert.True(t.Nomeado<DialogHost>("IniciarTestePopup").IsOpen);
+        Assert.DoesNotContain(t.Achar<TextBlock>(), b => b.Text == pulsos);
+    }
 }
